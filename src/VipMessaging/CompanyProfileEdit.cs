@@ -47,7 +47,7 @@ namespace VipMessaging
 		protected System.Web.UI.HtmlControls.HtmlInputFile img;
 		protected System.Web.UI.HtmlControls.HtmlInputSubmit Submit1;
 		protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
-		SiteDatabase hsjdata=new SiteDatabase();
+		DataAccess hsjdata=new DataAccess();
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			if (!this.Page.IsPostBack)

@@ -11,7 +11,7 @@ namespace VipMessaging
 {
 	public class JobSearch : System.Web.UI.Page
 	{
-		SiteDatabase hsjdata=new SiteDatabase();
+		DataAccess hsjdata=new DataAccess();
 		private static string sql="";
 		private string getcomp="";
 		private string getkeys="";

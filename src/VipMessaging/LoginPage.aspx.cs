@@ -21,7 +21,7 @@ namespace VipMessaging
 		protected System.Web.UI.HtmlControls.HtmlInputText getmail;
 		protected System.Web.UI.HtmlControls.HtmlInputText getname;
 		protected System.Web.UI.WebControls.Button Button1;
-		SiteDatabase hsjdata = new SiteDatabase();
+		DataAccess hsjdata = new DataAccess();
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 		}

@@ -21,7 +21,7 @@ namespace VipMessaging
 		public string getwareid="";
 		public string simg="";
 		public string bimg="";
-		SiteDatabase hsjdata=new SiteDatabase();
+		DataAccess hsjdata=new DataAccess();
 
 		protected System.Web.UI.HtmlControls.HtmlSelect warekind;
 		protected System.Web.UI.HtmlControls.HtmlSelect pricerange;

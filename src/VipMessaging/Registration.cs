@@ -13,7 +13,7 @@ namespace VipMessaging
 {
 	public class Registration : System.Web.UI.Page
 	{
-	    SiteDatabase hsjdata=new SiteDatabase();
+	    DataAccess hsjdata=new DataAccess();
 
 		public string sql="";
 		protected System.Web.UI.WebControls.Label Label1;

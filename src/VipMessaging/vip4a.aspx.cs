@@ -12,7 +12,7 @@ namespace VipMessaging
 	/// </summary>
 	public class vip4a : System.Web.UI.Page
 	{
-		SiteDatabase hsjdata=new SiteDatabase();
+		DataAccess hsjdata=new DataAccess();
 		private int getid;
 		protected System.Web.UI.HtmlControls.HtmlInputText title;
 		protected System.Web.UI.HtmlControls.HtmlSelect categorySelect;

@@ -6,12 +6,13 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using VipMessaging;
 
 namespace Portal.Admin
 {
 	public class CategoryManager : System.Web.UI.Page
 	{ 
-		SiteDatabase hsjdata=new SiteDatabase();
+		DataAccess hsjdata=new DataAccess();
 
 		protected System.Web.UI.WebControls.TextBox TextBox1;
 		protected System.Web.UI.WebControls.Button Button1;

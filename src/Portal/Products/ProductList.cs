@@ -7,6 +7,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using VipMessaging;
 namespace Portal.Products
 {
 	public class ProductList : System.Web.UI.Page
@@ -21,7 +22,7 @@ namespace Portal.Products
 		protected System.Web.UI.HtmlControls.HtmlAnchor p_back;
 		protected System.Web.UI.HtmlControls.HtmlAnchor NextPageLink;
 
-		SiteDatabase hsjdata=new SiteDatabase();
+		DataAccess hsjdata=new DataAccess();
 		private static string sql1="select  id,name,simg,price from ware order by id desc";
 
 		protected void Page_Load(object sender, System.EventArgs e)
@@ -68,7 +69,7 @@ namespace Portal.Products
 			int oldtotal=int.Parse(oldnumber);
 			int pn=(oldtotal)/(pagesize)+1;
 
-			SqlConnection mycon=new SqlConnection(SiteDatabase.constr);
+			SqlConnection mycon=new SqlConnection(DataAccess.constr);
 			mycon.Open();
 			SqlDataAdapter adp=new SqlDataAdapter(sql1,mycon);
 			adp.SelectCommand.Parameters.AddWithValue("@kind","%"+getid+"%");
