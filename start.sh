@@ -8,7 +8,7 @@ set -eu
 cd "$(dirname "$0")"
 DATA=${DATA:-$PWD/.data}
 SITE_ROOT=${SITE_ROOT:-$PWD/web}
-mkdir -p "$DATA/mail"
+mkdir -p "$DATA"
 DATA=$(cd "$DATA" && pwd)
 SITE_ROOT=$(cd "$SITE_ROOT" && pwd)
 chmod 755 "$DATA"

@@ -15,7 +15,7 @@ public class Browser
 	public string Page = "";
 	public Uri Url = Site;
 
-	public Task<string> Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Url, path)));
+	public Task<string> Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Site, path)));
 
 	// the form's fields as rendered, then the given ones, and the button pressed (an ImageButton posts name.x and name.y)
 	public Task<string> Submit(string button, params (string, string)[] fields) => Post(button, "", fields, null);
@@ -25,18 +25,33 @@ public class Browser
 
 	public Task<string> Upload(string button, (string, string, byte[])[] files, params (string, string)[] fields) => Post(button, "", fields, files);
 
-	// the __doPostBack target of the link in the row that holds text, with the command's label
+	const string PostBackLink = @"__doPostBack\((?:'|&#39;)([^'&]+)(?:'|&#39;),(?:'|&#39;){2}\)""[^>]*>";
+
+	// the __doPostBack target of the link labelled so in the row that holds rowText
 	public string Target(string rowText, string label)
 	{
 		foreach (Match row in Regex.Matches(Page, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
-			if (row.Value.Contains(rowText))
-			{
-				var m = Regex.Match(row.Value, @"__doPostBack\(&#39;([^&]+)&#39;,&#39;&#39;\)""[^>]*>" + label + "<");
-				if (!m.Success) m = Regex.Match(row.Value, @"__doPostBack\('([^']+)',''\)""[^>]*>" + label + "<");
-				if (m.Success) return m.Groups[1].Value;
-			}
-		throw new Xunit.Sdk.XunitException("no " + label + " in a row with " + rowText);
+		{
+			var m = Regex.Match(row.Value, PostBackLink + label + "<");
+			if (row.Value.Contains(rowText) && m.Success) return m.Groups[1].Value;
+		}
+		throw new Xunit.Sdk.XunitException("no " + label + " in a row with " + rowText + "\n" + Page);
 	}
+
+	// a grid's next-page link until the page shows text
+	public async Task<string> PageTo(string text)
+	{
+		while (!Page.Contains(text))
+		{
+			var next = Regex.Match(Page, PostBackLink + "&gt;<");
+			Assert.True(next.Success, text + " is on no page");
+			await PostBack(next.Groups[1].Value);
+		}
+		return Page;
+	}
+
+	// the text of the element with this id
+	public string Text(string id) => WebUtility.HtmlDecode(Regex.Match(Page, @"id=""" + id + @"""[^>]*>([^<]*)<").Groups[1].Value);
 
 	async Task<string> Post(string button, string target, (string, string)[] fields, (string, string, byte[])[] files)
 	{
