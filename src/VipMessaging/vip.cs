@@ -60,7 +60,7 @@ namespace VipMessaging
 				getinfors =hsjdata.readout(sql,0).ToString();
 				sql =" select count(id) from orderitem where wareid in (select id from ware where compid=" +getid +")";
 				getorders =hsjdata.readout(sql,0).ToString();
-				sql =" select count(id) from orderitem where wareid in (select id from ware where compid=" +getid +") and ifsee=1";
+				sql =" select count(id) from orderitem where wareid in (select id from ware where compid=" +getid +") and ifsee='no'";
 				getneworders =hsjdata.readout(sql,0).ToString();
 			}
 			catch

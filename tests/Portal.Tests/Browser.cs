@@ -38,6 +38,11 @@ public class Browser
 		throw new Xunit.Sdk.XunitException("no " + label + " in a row with " + rowText + "\n" + Page);
 	}
 
+	// the names of the text boxes in the row that holds rowText (a grid row in edit mode)
+	public string[] Inputs(string rowText) =>
+		Regex.Matches(Page, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).First(r => r.Value.Contains(rowText) && r.Value.Contains("type=\"text\""))
+			.Value.Split("<input").Skip(1).Select(i => Attr(" " + i, "name")).ToArray();
+
 	// a grid's next-page link until the page shows text
 	public async Task<string> PageTo(string text)
 	{
@@ -94,7 +99,8 @@ public class Browser
 				var file = files?.FirstOrDefault(f => f.Item1 == input);
 				var content = new ByteArrayContent(file?.Item3 ?? Array.Empty<byte>());
 				content.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
-				parts.Add(content, input, file?.Item2 ?? "");
+				content.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "\"" + input + "\"", FileName = "\"" + (file?.Item2 ?? "") + "\"" };
+				parts.Add(content);
 			}
 			body = parts;
 		}

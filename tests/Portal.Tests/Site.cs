@@ -26,6 +26,48 @@ public static class Site
 		return b;
 	}
 
+	public static readonly byte[] Gif = Convert.FromHexString("47494638396101000100800000ffffff00000021f90401000000002c00000000010001000002024401003b");
+
+	public class Company
+	{
+		public Browser Browser;
+		public string User, Id, Name;
+	}
+
+	// start1, start2 (fields override the defaults), start3, the homepage's id, then the company login on index
+	public static async Task<Company> NewCompany(string name = "示例电脑公司", (string, string, byte[])[] logo = null, params (string, string)[] fields)
+	{
+		var c = new Company { Browser = new Browser(), User = Unique("c"), Name = name };
+		var b = c.Browser;
+		await b.Get("start1.aspx");
+		await b.Submit("Submit1", ("name", c.User), ("cn", b.Text("Label1")));
+		await b.Upload("Submit1", logo ?? Array.Empty<(string, string, byte[])>(), new[] { ("pasw", "secret1"), ("pasw2", "secret1"), ("cname", name), ("product", "电脑"),
+			("addr", "中关村1号"), ("Contact1Input", "010"), ("Contact2Input", "87654321"), ("mail", "sales@example.com"), ("link", "王经理"), ("intro", "我们生产电脑") }.Concat(fields).ToArray());
+		Assert.Contains("用户名：" + c.User, b.Page);
+		await b.Get(c.User + "/index.aspx");
+		c.Id = b.Url.Query.Split('=')[1];
+		await b.Get("index.aspx");
+		await b.Submit("ImageButton2", ("compid", c.User), ("compasw", "secret1"), ("compcn", b.Text("Label1")));
+		Assert.EndsWith("/vip.aspx", b.Url.AbsolutePath);
+		return c;
+	}
+
+	// the admin pages to the company in comp.aspx, edits its row and sets the column at index to value
+	public static async Task EditCompany(Browser admin, string user, int index, string value)
+	{
+		await admin.Get("manager/comp.aspx");
+		await admin.PageTo("<td>" + user + "</td>");
+		await admin.PostBack(admin.Target(user, "编辑"));
+		await admin.PostBack(admin.Target("value=\"" + user + "\"", "更新"), (admin.Inputs("value=\"" + user + "\"")[index], value));
+	}
+
+	public static async Task<Company> PublishingCompany(string name = "示例电脑公司")
+	{
+		var c = await NewCompany(name);
+		await EditCompany(await Admin(), c.User, 12, "1");
+		return c;
+	}
+
 	public static async Task<Browser> Admin(string name = "admin", string pasw = "admin")
 	{
 		var b = new Browser();

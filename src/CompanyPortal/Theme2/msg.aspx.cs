@@ -69,7 +69,7 @@ namespace CompanyPortal.Theme2
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-			string mysql="insert into liuyan values('"+EscapeSql(TextBox1.Text)+"','"+EscapeSql(TextBox3.Text)+"','"+EscapeSql(TextBox5.Text)+"','"+EscapeSql(TextBox2.Text)+"',"+getid+",'"+DateTime.Now.ToString()+"','"+EscapeSql(TextBox2.Text)+"')";
+			string mysql="insert into liuyan values('"+EscapeSql(TextBox1.Text)+"','"+EscapeSql(TextBox3.Text)+"','"+EscapeSql(TextBox5.Text)+"','"+EscapeSql(TextBox2.Text)+"',"+getid+",'"+DateTime.Now.ToString()+"','"+EscapeSql(TextBox4.Text)+"')";
 			hsjdata.moddata(mysql);
 			TextBox1.Text="";
 				TextBox2.Text="";
