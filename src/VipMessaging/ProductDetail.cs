@@ -47,12 +47,15 @@ namespace VipMessaging
 			intro=intro.Replace(" "," ");
 			intro=intro.Replace("\n","<br>");
 			getwareid=mydr.GetValue(10).ToString();
-			sql="select name from warekind";
-			DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
-			warekind.DataSource = mydata.Tables["mytable"].DefaultView;
-			warekind.DataTextField = "name";
-			warekind.DataValueField = "name";
-			warekind.DataBind();
+			if (!this.Page.IsPostBack)
+			{
+				sql="select name from warekind";
+				DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+				warekind.DataSource = mydata.Tables["mytable"].DefaultView;
+				warekind.DataTextField = "name";
+				warekind.DataValueField = "name";
+				warekind.DataBind();
+			}
 
 		}
 

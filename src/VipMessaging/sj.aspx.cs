@@ -19,18 +19,20 @@ namespace VipMessaging
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-            string readsql = "select name from runkind";
-            DataSet myds = hsjdata.dbbind(readsql);
-            DataRow row = myds.Tables["mytable"].NewRow();
-            row[0]="--- 所有分类 ---";
-            myds.Tables["mytable"].Rows.Add(row);
-            runkind.DataSource=myds.Tables["mytable"].DefaultView;
-            runkind.DataTextField="name";
-            runkind.DataValueField="name"; 
-            runkind.DataBind();
 
             if(!Page.IsPostBack)
+            {
+                string readsql = "select name from runkind";
+                DataSet myds = hsjdata.dbbind(readsql);
+                DataRow row = myds.Tables["mytable"].NewRow();
+                row[0]="--- 所有分类 ---";
+                myds.Tables["mytable"].Rows.Add(row);
+                runkind.DataSource=myds.Tables["mytable"].DefaultView;
+                runkind.DataTextField="name";
+                runkind.DataValueField="name"; 
+                runkind.DataBind();
                 databind(); 
+            }
 		}
 
         public void databind()

@@ -44,14 +44,14 @@ namespace VipMessaging
 		{
 			//在下来列表框中显示各行业种类
 			string sql;
-			sql="select name from runkind";
-			DataSet ds=hsjdata.dbbind(sql);
-			runkind.DataSource=ds.Tables["mytable"].DefaultView;
-			runkind.DataTextField ="name";
-			runkind.DataValueField ="name";
-			runkind.DataBind ();
 			if (!this.IsPostBack)
 			{
+				sql="select name from runkind";
+				DataSet ds=hsjdata.dbbind(sql);
+				runkind.DataSource=ds.Tables["mytable"].DefaultView;
+				runkind.DataTextField ="name";
+				runkind.DataValueField ="name";
+				runkind.DataBind ();
 				try
 				{
 					getpro=Request["thepro"].ToString ();

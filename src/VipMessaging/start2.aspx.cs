@@ -61,12 +61,15 @@ namespace VipMessaging
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-			string mysql="select name from runkind";
-			DataSet myds=hsjdata.dbbind(mysql);
-			runkind.DataSource=myds.Tables["mytable"].DefaultView;
-			runkind.DataTextField="name";
-			runkind.DataValueField="name";
-			runkind.DataBind();
+			if(!IsPostBack)
+			{
+				string mysql="select name from runkind";
+				DataSet myds=hsjdata.dbbind(mysql);
+				runkind.DataSource=myds.Tables["mytable"].DefaultView;
+				runkind.DataTextField="name";
+				runkind.DataValueField="name";
+				runkind.DataBind();
+			}
 			if(Session["getname"]==null)
 			{
 				Response.Redirect("start.aspx");

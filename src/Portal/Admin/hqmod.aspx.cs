@@ -26,15 +26,15 @@ namespace Portal.Admin
 			// 在此处放置用户代码以初始化页面
 
 			//绑定下拉式列表框
-			string  sql="select kind from hq1 ";
-			DataSet ds=hsjdata.dbbind(sql);
-			kind.DataSource=ds.Tables["mytable"].DefaultView;
-			kind.DataTextField ="kind";
-			kind.DataValueField  ="kind";
-			kind.DataBind ();
 			getid=int.Parse(Request["id"].ToString ());
 			if (!this.IsPostBack)
 			{
+				string  sql="select kind from hq1 ";
+				DataSet ds=hsjdata.dbbind(sql);
+				kind.DataSource=ds.Tables["mytable"].DefaultView;
+				kind.DataTextField ="kind";
+				kind.DataValueField  ="kind";
+				kind.DataBind ();
 				 sql="select title,kind,content from hp where id=" + getid;
 				SqlDataReader dr=hsjdata.readrow(sql);
 				TextBox1.Text=dr.GetValue (0).ToString ();	

@@ -20,15 +20,15 @@ namespace Portal.Admin
 		private int getid;
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			string sql="select id,title from server1 ";
-            DataSet myds = hsjdata.dbbind(sql);
-            kind.DataSource = myds.Tables["mytable"].DefaultView;
-            kind.DataTextField="title";
-			kind.DataValueField="id"; 
-			kind.DataBind();
 			getid=int.Parse(Request["id"].ToString()); 
 			if(!IsPostBack)
 			{
+				string sql="select id,title from server1 ";
+				DataSet myds = hsjdata.dbbind(sql);
+				kind.DataSource = myds.Tables["mytable"].DefaultView;
+				kind.DataTextField="title";
+				kind.DataValueField="id"; 
+				kind.DataBind();
 				sql="select server2.title,server1.title,content from server1,server2 where server2.id="+getid+" and server2.fid=server1.id";
 
                 SqlDataReader theread = hsjdata.readrow(sql); 
