@@ -30,6 +30,9 @@ namespace VipMessaging
 					Response.Redirect("vip.aspx");
 				}
 			}
+			catch (System.Threading.ThreadAbortException)
+			{
+			}
 			catch
 			{
 				Response.Redirect("index.aspx");

@@ -33,12 +33,17 @@ namespace VipMessaging {
 					Response.Redirect("vip.aspx");
 				}
 
-				string sql="select name from warekind";
-				DataSet ds=hsjdata.dbbind(sql);
-				kind.DataSource=ds.Tables["mytable"].DefaultView;
-				kind.DataTextField="name";
-				kind.DataValueField="name";
-				kind.DataBind();
+				if (!IsPostBack)
+				{
+					string sql="select name from warekind";
+					DataSet ds=hsjdata.dbbind(sql);
+					kind.DataSource=ds.Tables["mytable"].DefaultView;
+					kind.DataTextField="name";
+					kind.DataValueField="name";
+					kind.DataBind();
+				}
+			}
+			catch (System.Threading.ThreadAbortException) {
 			}
 			catch {
 				Response.Redirect("index.aspx");

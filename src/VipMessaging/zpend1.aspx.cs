@@ -65,7 +65,7 @@ namespace VipMessaging
 				string thetime=times.Value ;
 				string thecomp=comp.Value ;
 				string thekeys=keys.Value ;
-				Response.Redirect("zp.aspx?time=" +thetime +"&&comp=" +thecomp +"&&keys=" +thekeys);
+				Response.Redirect("zp.aspx?times=" +thetime +"&&comp=" +thecomp +"&&keys=" +thekeys);
 			}
 		}
 	}

@@ -75,7 +75,7 @@ public class Browser
 				if (chosen != null) values.Add(new(name, WebUtility.HtmlDecode(Attr(chosen.Value, "value") ?? chosen.Groups[2].Value)));
 			}
 			else if (m.Value.StartsWith("<textarea"))
-				values.Add(new(name, WebUtility.HtmlDecode(Regex.Match(m.Value, @">(.*)</textarea>", RegexOptions.Singleline).Groups[1].Value)));
+				values.Add(new(name, WebUtility.HtmlDecode(Regex.Match(m.Value, @">(?:\r?\n)?(.*)</textarea>", RegexOptions.Singleline).Groups[1].Value)));
 			else if (type == "file") fileInputs.Add(name);
 			else if (type == "image" && name == button) { values.Add(new(name + ".x", "5")); values.Add(new(name + ".y", "5")); }
 			else if (type == "submit" && name == button) values.Add(new(name, Attr(m.Value, "value") ?? ""));

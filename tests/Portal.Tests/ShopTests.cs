@@ -1,0 +1,218 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Portal.Tests;
+
+public class ShopTests
+{
+	static async Task<string> Publish(Site.Company c, string title, string kind, string content)
+	{
+		await c.Browser.Get("vip4a.aspx");
+		Assert.Contains("消息已成功发布", await c.Browser.Submit("Submit1", ("title", title), ("categorySelect", kind), ("content", content)));
+		await c.Browser.Get((kind == "招聘信息" ? "02/zp.aspx?id=" : "02/infors.aspx?id=") + c.Id);
+		return Regex.Match(c.Browser.Page, @"zpend1\.aspx\?id=(\d+)'>" + title + "<").Groups[1].Value;
+	}
+
+	static async Task<string> NewKind()
+	{
+		var kind = Site.Unique("类");
+		var admin = await Site.Admin();
+		await admin.Get("manager/ware.aspx");
+		Assert.Contains("添加成功", await admin.Submit("Button1", ("TextBox1", kind)));
+		return kind;
+	}
+
+	static async Task<string> AddWare(Site.Company c, string name, string kind, string price, string intro = "好用")
+	{
+		await c.Browser.Get("vip5a.aspx");
+		await c.Browser.Upload("Submit1", new[] { ("simg", "s.gif", Site.Gif), ("bimg", "b.jpg", Site.Gif) },
+			("name", name), ("kind", kind), ("price", price), ("Unit", "台"), ("intro", intro), ("valid", "30"));
+		Assert.Contains("商品已经成功加入数据库", c.Browser.Page);
+		await c.Browser.Get("02/product.aspx?id=" + c.Id);
+		return Regex.Match(c.Browser.Page, @"ProductDetail\.aspx\?id=(\d+)'>" + name + "<").Groups[1].Value;
+	}
+
+	[Fact]
+	public async Task PublishedMessageIsEditedAndFoundOnZpAndTheHomepages()
+	{
+		var c = await Site.PublishingCompany("招聘公司");
+		var id = await Publish(c, Site.Unique("招聘会计"), "招聘信息", "要求 熟悉 财务");
+		await c.Browser.Get("seecontent.aspx?id=" + id);
+		var title = Site.Unique("招聘出纳");
+		Assert.Contains("修改成功", await c.Browser.Submit("Button1", ("TextBox1", title)));
+		var visitor = new Browser();
+		await visitor.Get("zp.aspx");
+		await visitor.PageTo(title);
+		Assert.Contains("show.aspx?comp=" + c.Id + "&id=" + id + "'>" + title, await c.Browser.Get("01/zp.aspx?id=" + c.Id));
+		Assert.Contains("../zpend1.aspx?id=" + id + "'>" + title, await c.Browser.Get("02/zp.aspx?id=" + c.Id));
+		Assert.Contains(title, await c.Browser.Get("01/show.aspx?comp=" + c.Id + "&id=" + id));
+		Assert.Contains("要求&nbsp;熟悉&nbsp;财务", await c.Browser.Get("zpend1.aspx?id=" + id));
+	}
+
+	[Fact]
+	public async Task JobsAreSearchedFromZpend1ByWords()
+	{
+		var c = await Site.PublishingCompany("搜索公司");
+		var word = Site.Unique("word");
+		var id = await Publish(c, "招聘司机", "招聘信息", "需要 " + word);
+		var other = await Publish(c, "招聘厨师", "招聘信息", "会做菜");
+		var b = new Browser();
+		await b.Get("zpend1.aspx?id=" + other);
+		await b.Submit("Submit1", ("times", "pubtime>=getdate()-7"), ("keys", word));
+		Assert.EndsWith("/zp.aspx", b.Url.AbsolutePath);
+		Assert.Contains("zpend1.aspx?id=" + id + "\"", b.Page);
+		Assert.DoesNotContain("zpend1.aspx?id=" + other + "\"", b.Page);
+	}
+
+	[Fact]
+	public async Task EmptySearchesAskForACondition()
+	{
+		var b = new Browser();
+		await b.Get("zp.aspx");
+		Assert.Contains("请至少输入一个查询条件！", await b.Submit("Submit1"));
+		await b.Get("sp.aspx");
+		Assert.Contains("请至少输入一个查询条件！", await b.Submit("Submit1"));
+		var c = await Site.PublishingCompany();
+		await b.Get("ProductDetail.aspx?id=" + await AddWare(c, "空搜索", await NewKind(), "10"));
+		Assert.Contains("请至少输入一个查询条件！", await b.Submit("Submit1"));
+	}
+
+	[Fact]
+	public async Task AdminFindsAndDeletesAMessage()
+	{
+		var c = await Site.PublishingCompany();
+		var title = Site.Unique("待删信息");
+		await Publish(c, title, "商业信息", "内容");
+		var admin = await Site.Admin();
+		await admin.Get("manager/info.aspx");
+		await admin.Submit("Button1", ("TextBox1", title));
+		await admin.PostBack(admin.Target(title, "删除"));
+		Assert.DoesNotContain("<td>" + title + "</td>", admin.Page);
+		Assert.DoesNotContain(title, await c.Browser.Get("02/infors.aspx?id=" + c.Id));
+	}
+
+	[Fact]
+	public async Task PublishingNeedsTheAdminsPermission()
+	{
+		var c = await Site.NewCompany();
+		foreach (var page in new[] { "vip4a.aspx", "vip5a.aspx" })
+		{
+			await c.Browser.Get(page);
+			Assert.EndsWith("/vip.aspx", c.Browser.Url.AbsolutePath);
+			Assert.Contains("对不起，你还没有使用该功能的权限！", c.Browser.Page);
+		}
+	}
+
+	[Fact]
+	public async Task ProductIsAddedWithPicturesEditedFoundAndShown()
+	{
+		var c = await Site.PublishingCompany("产品公司");
+		var kind = await NewKind();
+		var word = Site.Unique("word");
+		var id = await AddWare(c, "笔记本电脑", kind, "4000", "轻薄 " + word);
+		await c.Browser.Get("vip5b.aspx?id=" + id);
+		Assert.Contains("value=\"4000\"", c.Browser.Page);
+		await c.Browser.Upload("Submit1", new[] { ("simg", "s2.gif", Site.Gif) }, ("price", "4500"));
+		Assert.Contains("你的注册资料已经成功更改", c.Browser.Page);
+
+		var b = new Browser();
+		Assert.Contains("ProductDetail.aspx?id=" + id + "'", await b.Get("sp.aspx?id=" + kind));
+		await b.Get("sp.aspx");
+		await b.Submit("Submit1", ("runkind", kind), ("price", "price between 1000 and 5000"), ("keys", word));
+		Assert.EndsWith("/spend.aspx", b.Url.AbsolutePath);
+		Assert.Contains("ProductDetail.aspx?id=" + id + "\"", b.Page);
+		Assert.Matches(@"wmg/\d+s2\.gif", b.Page);
+		await b.Submit("Submit1", ("runkind", kind), ("price", "price>5000"), ("keys", word));
+		await b.Get("sp.aspx");
+		Assert.DoesNotContain("ProductDetail.aspx?id=" + id + "\"", await b.Submit("Submit1", ("runkind", kind), ("price", "price>5000"), ("keys", word)));
+		await b.Get("ProductDetail.aspx?id=" + id);
+		Assert.Contains("￥4500", b.Page);
+		Assert.Contains("产品公司", b.Page);
+		Assert.Contains("href=\"buy.aspx?id=" + id + "\"", b.Page);
+		Assert.Matches(@"src=""wmg/\d+b\.jpg""", b.Page);
+		Assert.Contains("ProductDetail.aspx?id=" + id + "\"", await b.Get("spend.aspx?kind=" + kind + "&price=price<0 and name<>'x'&comp=&keys="));
+	}
+
+	[Fact]
+	public async Task PicturesMustBeSmallGifsOrJpgs()
+	{
+		var c = await Site.PublishingCompany();
+		var kind = await NewKind();
+		await c.Browser.Get("vip5a.aspx");
+		await c.Browser.Upload("Submit1", new[] { ("simg", "s.png", Site.Gif) }, ("name", "坏图"), ("kind", kind), ("price", "1"), ("Unit", "个"), ("valid", "1"));
+		Assert.Contains("请确认你上传的图片格式(gif,jpg)！", c.Browser.Page);
+		await c.Browser.Upload("Submit1", new[] { ("simg", "s.gif", new byte[25000]) }, ("name", "大图"), ("kind", kind), ("price", "1"), ("Unit", "个"), ("valid", "1"));
+		Assert.Contains("请确认你上传的小图片小于50K！", c.Browser.Page);
+		Assert.DoesNotContain("坏图", await c.Browser.Get("02/product.aspx?id=" + c.Id));
+		Assert.DoesNotContain("大图", c.Browser.Page);
+	}
+
+	[Fact]
+	public async Task CartNeedsAMemberAndSomethingInIt()
+	{
+		var b = new Browser();
+		await b.Get("buy.aspx?id=1");
+		Assert.EndsWith("/index.aspx", b.Url.AbsolutePath);
+		Assert.Contains("你还未登陆，不能选购商品！", b.Page);
+		var member = await Site.Member();
+		await member.Get("end.aspx");
+		Assert.EndsWith("/index.aspx", member.Url.AbsolutePath);
+	}
+
+	[Fact]
+	public async Task MemberOrdersTwoProductsThatTheCompanyAndTheAdminSee()
+	{
+		var c = await Site.PublishingCompany("订单公司");
+		var kind = await NewKind();
+		var a = await AddWare(c, "打印机", kind, "800");
+		var z = await AddWare(c, "扫描仪", kind, "300");
+		var member = await Site.Member("钱八");
+		await member.Get("buy.aspx?id=" + a);
+		await member.Get("buy.aspx?id=" + z);
+		Assert.EndsWith("/end.aspx", member.Url.AbsolutePath);
+		Assert.Contains("打印机", member.Page);
+		Assert.Contains("扫描仪", member.Page);
+		Assert.Contains("总计：￥1100", member.Page);
+		await member.Submit("Button4");
+		var order = Regex.Match(member.Page, @"您的订单号：(\d+)").Groups[1].Value;
+		Assert.NotEqual("", order);
+
+		Assert.Contains("订单：2 项（新订单 2 项）", await c.Browser.Get("vip.aspx"));
+		await c.Browser.Get("vip2.aspx");
+		Assert.Contains("<td>" + order + "</td><td>", c.Browser.Page);
+		Assert.Contains("<td>1100</td><td>no</td>", c.Browser.Page);
+
+		var admin = await Site.Admin();
+		await admin.Get("manager/orders.aspx");
+		Assert.Contains("orders.aspx?id=" + order + "\"", admin.Page);
+		Assert.Contains("钱八", admin.Page);
+		await admin.Get("manager/orders.aspx?id=" + order);
+		Assert.Contains("<td>打印机</td><td>1</td><td>订单公司</td>", admin.Page);
+		Assert.Contains("<td>扫描仪</td><td>1</td><td>订单公司</td>", admin.Page);
+
+		await c.Browser.PostBack(c.Browser.Target(order, "删除"));
+		Assert.DoesNotContain(order, c.Browser.Page);
+		Assert.DoesNotContain("orders.aspx?id=" + order + "\"", await admin.Get("manager/orders.aspx"));
+	}
+
+	[Fact]
+	public async Task AdminManagesProductKindsAndProducts()
+	{
+		var kind = await NewKind();
+		var admin = await Site.Admin();
+		await admin.Get("manager/ware.aspx");
+		await admin.PostBack(admin.Target("<td>" + kind + "</td>", "编辑"));
+		await admin.PostBack(admin.Target("value=\"" + kind + "\"", "更新"), (admin.Inputs("value=\"" + kind + "\"")[0], kind + "改"));
+		Assert.Contains("<td>" + kind + "改</td>", admin.Page);
+		await admin.PostBack(admin.Target("<td>" + kind + "改</td>", "删除"));
+		Assert.DoesNotContain(kind + "改", admin.Page);
+
+		var c = await Site.PublishingCompany();
+		var name = Site.Unique("待删产品");
+		await AddWare(c, name, await NewKind(), "5");
+		await admin.Get("manager/ware.aspx");
+		await admin.Submit("Button3", ("TextBox2", name));
+		await admin.PostBack(admin.Target(name, "删除"));
+		Assert.DoesNotContain(name, await new Browser().Get("sp.aspx"));
+	}
+}
