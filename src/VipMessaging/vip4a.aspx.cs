@@ -31,6 +31,7 @@ namespace VipMessaging
 				}
 			}
 			catch (System.Threading.ThreadAbortException)
+				//Response.Redirect 结束请求时抛出，不要再转到 index.aspx
 			{
 			}
 			catch
