@@ -31,8 +31,8 @@ namespace VipMessaging
 				}
 			}
 			catch (System.Threading.ThreadAbortException)
-				//Response.Redirect 结束请求时抛出，不要再转到 index.aspx
 			{
+				//Response.Redirect 结束请求时抛出，不要再转到 index.aspx
 			}
 			catch
 			{
