@@ -172,7 +172,7 @@ namespace VipMessaging
 				Response.Redirect("start3.aspx");
 				
 			}
-			catch(Exception errkey)
+			catch(Exception errkey) when (!(errkey is System.Threading.ThreadAbortException))	//Response.Redirect 结束请求时抛出的不在这里接住
 			{
 				Response.Write((object)errkey);
 				

@@ -30,11 +30,7 @@ namespace VipMessaging
 					Response.Redirect("vip.aspx");
 				}
 			}
-			catch (System.Threading.ThreadAbortException)
-			{
-				//Response.Redirect 结束请求时抛出，不要再转到 index.aspx
-			}
-			catch
+			catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))	//Response.Redirect 结束请求时抛出的不在这里接住
 			{
 				Response.Redirect("index.aspx");
 			}

@@ -43,10 +43,7 @@ namespace VipMessaging {
 					kind.DataBind();
 				}
 			}
-			catch (System.Threading.ThreadAbortException) {
-				//Response.Redirect 结束请求时抛出，不要再转到 index.aspx
-			}
-			catch {
+			catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException)) {	//Response.Redirect 结束请求时抛出的不在这里接住
 				Response.Redirect("index.aspx");
 			}
 		}
