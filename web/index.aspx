@@ -17,7 +17,7 @@
 	<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="mail" ErrorMessage="邮件地址格式不正确" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ValidationGroup="member">*</asp:RegularExpressionValidator>
 	密码：<input id="pasw" type="password" runat="server">
 	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="pasw" ErrorMessage="请填写密码" ValidationGroup="member">*</asp:RequiredFieldValidator>
-	<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="images/button.gif" AlternateText="会员登录" ValidationGroup="member"></asp:ImageButton>
+	<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="images/button.gif" Width="60" Height="22" AlternateText="会员登录" ValidationGroup="member"></asp:ImageButton>
 	<asp:ValidationSummary id="ValidationSummary1" runat="server" ShowMessageBox="True" ShowSummary="False" ValidationGroup="member"></asp:ValidationSummary>
 	<a href="reg.aspx">注册</a> <a href="LoginPage.aspx">忘记密码</a>
 </asp:Panel>
@@ -30,7 +30,7 @@
 用户名：<input id="compid" type="text" runat="server">
 密码：<input id="compasw" type="password" runat="server">
 认证码：<input id="compcn" type="text" runat="server"> <asp:Label id="Label1" runat="server"></asp:Label>
-<asp:ImageButton id="ImageButton2" runat="server" ImageUrl="images/button.gif" AlternateText="商户登录" ValidationGroup="company"></asp:ImageButton>
+<asp:ImageButton id="ImageButton2" runat="server" ImageUrl="images/button.gif" Width="60" Height="22" AlternateText="商户登录" ValidationGroup="company"></asp:ImageButton>
 <a href="start.aspx">商户注册</a>
 
 <h3>推荐配置</h3>

@@ -11,7 +11,7 @@
 <asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="mail" ErrorMessage="邮件地址格式不正确" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*">*</asp:RegularExpressionValidator>
 密码：<input id="pasw" type="text" runat="server">
 <asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="pasw" ErrorMessage="请填写密码">*</asp:RequiredFieldValidator>
-<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="images/button.gif" AlternateText="登录"></asp:ImageButton>
+<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="images/button.gif" Width="60" Height="22" AlternateText="登录"></asp:ImageButton>
 <asp:ValidationSummary id="ValidationSummary1" runat="server"></asp:ValidationSummary>
 <p><a href="index.aspx">返回首页</a></p>
 </form>
