@@ -273,6 +273,7 @@ class TdsConnection
 		}
 		catch (NpgsqlException e)
 		{
+			Console.Error.WriteLine(sql + "\n  " + e.Message);
 			w = new Tokens();
 			w.Error(e is PostgresException pe ? pe.MessageText : e.Message);
 			w.Done(rpc ? (byte)0xFE : (byte)0xFD, 0x02, 0);
