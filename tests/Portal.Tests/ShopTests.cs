@@ -50,6 +50,17 @@ public class ShopTests
 	}
 
 	[Fact]
+	public async Task MessageOfTwoLinesIsEditedAndSaved()
+	{
+		var c = await Site.PublishingCompany();
+		var id = await Publish(c, Site.Unique("两行信息"), "商业信息", "第一行\n第二行");
+		await c.Browser.Get("seecontent.aspx?id=" + id);
+		var title = Site.Unique("改过的两行信息");
+		Assert.Contains("修改成功", await c.Browser.Submit("Button1", ("TextBox1", title)));
+		Assert.Contains(title, await c.Browser.Get("02/infors.aspx?id=" + c.Id));
+	}
+
+	[Fact]
 	public async Task JobsAreSearchedFromZpend1ByWords()
 	{
 		var c = await Site.PublishingCompany("搜索公司");
