@@ -66,7 +66,7 @@ namespace VipMessaging
 				Response.Write("<script>alert('发生意外错误，请稍后再试！')</script>");
 				return;
 			}	
-			sql="select count(orderitem.id) from orderitem,company,ware WHERE orderid='"+id+"' and wareid=ware.id and compid="+getid;
+			sql="select count(id) from orderitem WHERE orderid='"+id+"'";
 
             if (int.Parse(hsjdata.readout(sql, 0).ToString()) < 1)
             {

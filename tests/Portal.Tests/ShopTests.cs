@@ -207,6 +207,24 @@ public class ShopTests
 	}
 
 	[Fact]
+	public async Task CompanyDeletingItsPartOfASharedOrderLeavesTheOrderToTheOther()
+	{
+		var a = await Site.PublishingCompany();
+		var z = await Site.PublishingCompany();
+		var kind = await NewKind();
+		var member = await Site.Member();
+		await member.Get("buy.aspx?id=" + await AddWare(a, "键盘", kind, "50"));
+		await member.Get("buy.aspx?id=" + await AddWare(z, "鼠标", kind, "30"));
+		await member.Submit("Button4");
+		var order = Regex.Match(member.Page, @"您的订单号：(\d+)").Groups[1].Value;
+		await a.Browser.Get("vip2.aspx");
+		await a.Browser.PostBack(a.Browser.Target(order, "删除"));
+		Assert.DoesNotContain(order, a.Browser.Page);
+		Assert.Contains("<td>" + order + "</td><td>", await z.Browser.Get("vip2.aspx"));
+		Assert.Contains("orders.aspx?id=" + order + "\"", await (await Site.Admin()).Get("manager/orders.aspx"));
+	}
+
+	[Fact]
 	public async Task AdminManagesProductKindsAndProducts()
 	{
 		var kind = await NewKind();
