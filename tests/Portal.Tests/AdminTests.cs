@@ -115,4 +115,22 @@ public class AdminTests
 		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox2", "再登录"), ("kind", fid)));
 		Assert.Contains("<p>再登录</p>", await b.Get("server.aspx?id=" + fid + "&title=" + id));
 	}
+
+	[Fact]
+	public async Task HelpArticleSavedWithItsCategoryUnchangedStaysInIt()
+	{
+		var admin = await Site.Admin();
+		await admin.Get("manager/server.aspx");
+		Assert.Contains("添加成功", await admin.Submit("Button1", ("TextBox1", Site.Unique("帮助"))));
+		var category = Site.Unique("帮助");
+		Assert.Contains("添加成功", await admin.Submit("Button1", ("TextBox1", category)));
+		var fid = Regex.Match(admin.Page, @"<option value=""(\d+)"">" + category + "<").Groups[1].Value;
+		Assert.Contains("添加成功", await admin.Submit("Button2", ("kind", fid), ("TextBox2", "如何付款"), ("TextBox3", "网上银行")));
+		var b = new Browser();
+		var id = Regex.Match(await b.Get("server.aspx?id=" + fid), @"&title=(\d+)'>如何付款<").Groups[1].Value;
+
+		await admin.Get("manager/modserver.aspx?id=" + id);
+		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox1", "如何退款")));
+		Assert.Contains("&title=" + id + "'>如何退款<", await b.Get("server.aspx?id=" + fid));
+	}
 }

@@ -38,7 +38,7 @@ namespace Portal.Admin
 				TextBox2.Text=	TextBox2.Text.Replace(" ","&nbsp;");
 			
 				TextBox2.Text=	TextBox2.Text.Replace("\n","<br>");
-				kind.SelectedItem.Text=theread.GetValue(1).ToString();
+				kind.SelectedIndex=kind.Items.IndexOf(kind.Items.FindByText(theread.GetValue(1).ToString()));
 			}
 
 		}
