@@ -30,7 +30,6 @@ namespace VipMessaging
 			DataSet myds=hsjdata.dbbind(mysql);
 			CategoryGrid.DataSource=myds.Tables["mytable"].DefaultView;
 			CategoryGrid.DataBind();
-			if(!this.IsPostBack)
 			{
 				getkind=Request["kind"].ToString();
 				getprice=Request.QueryString["price"];
@@ -46,7 +45,7 @@ namespace VipMessaging
 					getkey=Request["keys"].ToString();
 				}
 				catch{getkey="";}
-				searchware();
+				if(!this.IsPostBack)searchware();
 				
 			}
 		}

@@ -207,6 +207,23 @@ public class ShopTests
 	}
 
 	[Fact]
+	public async Task NextPageOfAProductSearchStaysInTheSearch()
+	{
+		var c = await Site.PublishingCompany(Site.Unique("显示器公司"));
+		var kind = await NewKind();
+		var ours = Enumerable.Range(0, 11).Select(i => "显示器" + i).ToList();
+		foreach (var name in ours) await AddWare(c, name, kind, "900");
+		await AddWare(await Site.PublishingCompany(), "显示器", kind, "900");
+		var b = new Browser();
+		await b.Get("sp.aspx");
+		await b.Submit("Submit1", ("runkind", kind), ("comp", c.Name));
+		var first = Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+"">([^<]*)<").Select(m => m.Groups[1].Value).ToList();
+		Assert.Equal(10, first.Count);
+		await b.PostBack(b.Target("", "&gt;"));
+		Assert.Equal(ours.Except(first), Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+"">([^<]*)<").Select(m => m.Groups[1].Value));
+	}
+
+	[Fact]
 	public async Task CompanyDeletingItsPartOfASharedOrderLeavesTheOrderToTheOther()
 	{
 		var a = await Site.PublishingCompany();
