@@ -217,10 +217,11 @@ public class ShopTests
 		var b = new Browser();
 		await b.Get("sp.aspx");
 		await b.Submit("Submit1", ("runkind", kind), ("comp", c.Name));
-		var first = Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+"">([^<]*)<").Select(m => m.Groups[1].Value).ToList();
+		List<string> Names() => Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+"">([^<]*)<").Select(m => m.Groups[1].Value).ToList();
+		var first = Names();
 		Assert.Equal(10, first.Count);
 		await b.PostBack(b.Target("", "&gt;"));
-		Assert.Equal(ours.Except(first), Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+"">([^<]*)<").Select(m => m.Groups[1].Value));
+		Assert.Equal(ours.Except(first), Names());
 	}
 
 	[Fact]
