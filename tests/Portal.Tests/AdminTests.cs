@@ -31,6 +31,18 @@ public class AdminTests
 	}
 
 	[Fact]
+	public async Task AdminChangesHisOwnPasswordWhileAnotherIsLoggedIn()
+	{
+		var top = await Site.Admin();
+		string first = await AddAdmin(top, "低", "firstpass"), second = await AddAdmin(top, "低", "secondpass");
+		var b = await Site.Admin(first, "firstpass");
+		await Site.Admin(second, "secondpass");
+		Assert.Contains("密码已修改", await b.Submit("Button2", ("TextBox3", "changedpass")));
+		await Site.Admin(first, "changedpass");
+		await Site.Admin(second, "secondpass");
+	}
+
+	[Fact]
 	public async Task LowAdminIsRefusedMngAndCannotEditAGrid()
 	{
 		var top = await Site.Admin();

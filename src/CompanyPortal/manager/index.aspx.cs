@@ -18,7 +18,6 @@ namespace CompanyPortal.manager
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.TextBox TextBox3;
 		protected System.Web.UI.WebControls.Button Button2;
-		public static  string managername="";
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
@@ -56,7 +55,7 @@ namespace CompanyPortal.manager
 				if (hsjdata.datareader(sql))
 				{
 					Session["managerin"]=hsjdata.readout(sql,0).ToString();
-					managername=name;
+					Session["managername"]=name;
 					Response.Write ("<script>alert('登陆成功！')</script>");
 				}
 				else
@@ -74,7 +73,7 @@ namespace CompanyPortal.manager
 			string sql="";
 			if (Session["managerin"]!=null)	
 			{
-				sql="update manager set pasw='"+TextBox3.Text.Replace("'","''") +"' where name='" + managername.Replace("'","''") + "'";
+				sql="update manager set pasw='"+TextBox3.Text.Replace("'","''") +"' where name='" + Session["managername"].ToString().Replace("'","''") + "'";
 				hsjdata.moddata(sql);
 				Response.Write ("<script>alert('密码已修改！')</script>");
 			}
