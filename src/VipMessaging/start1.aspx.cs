@@ -50,6 +50,7 @@ namespace VipMessaging
 
 		protected void Submit1_ServerClick(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;	//用户名也是主页的目录名，只能是字母或数字
 			if((Session["checknum"] as string)!=cn.Value)
 			{
 				Response.Write("<script>alert('对不起，你所填的认证码不正确！')</script>");

@@ -28,6 +28,8 @@ public class CompanyTests
 		await b.Get("start1.aspx");
 		Assert.Contains("你所填的认证码不正确", await b.Submit("Submit1", ("name", Site.Unique("c")), ("cn", "1")));
 		Assert.Contains("你所填的用户名已经注册", await b.Submit("Submit1", ("name", taken.User), ("cn", b.Text("Label1"))));
+		Assert.Contains("用户名为3到20位字母或数字", await b.Submit("Submit1", ("name", "../" + Site.Unique("c")), ("cn", b.Text("Label1"))));
+		Assert.EndsWith("/start1.aspx", b.Url.AbsolutePath);
 		var user = Site.Unique("c");
 		await b.Submit("Submit1", ("name", user), ("cn", b.Text("Label1")));
 		await b.Upload("Submit1", new[] { ("image", "logo.txt", Site.Gif) }, ("pasw", "secret1"), ("pasw2", "secret1"), ("cname", "坏标志公司"), ("product", "电脑"),
