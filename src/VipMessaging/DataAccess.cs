@@ -20,9 +20,11 @@ namespace VipMessaging {
 
 		//判断state是否为某值
 
-		public bool datareader (string sql) {
+		public bool datareader (string sql,params SqlParameter[] parameters) {
 			SqlConnection myconn=new SqlConnection (constr);
 			SqlCommand mycommand=new SqlCommand (sql,myconn);
+			foreach (SqlParameter parameter in parameters)
+				mycommand.Parameters.Add (parameter);
 			mycommand.Connection.Open ();
 			SqlDataReader myreader = mycommand.ExecuteReader ();
 			bool state;

@@ -18,6 +18,7 @@ namespace VipMessaging
 			// 在此处放置用户代码以初始化页面
 			string sql;
 			getid=int.Parse(Request["id"].ToString ());
+			if(Session["getcompid"]==null || !hsjdata.datareader("select id from msg where id=@id and compid=@compid",new SqlParameter("@id",getid),new SqlParameter("@compid",int.Parse(Session["getcompid"].ToString()))))Response.Redirect("index.aspx");
 			if (!this.IsPostBack)
 			{
 				sql="select title,content,kind from msg where id=" + getid;

@@ -38,6 +38,7 @@ namespace VipMessaging
             DataSet myds = hsjdata.dbbind(sql);
 			
 			getid=int.Parse(Request["id"].ToString());
+			if(!hsjdata.datareader("select id from ware where id=@id and compid=@compid",new SqlParameter("@id",getid),new SqlParameter("@compid",int.Parse(Session["getcompid"].ToString()))))Response.Redirect("vip.aspx");
 			sql="select * from ware where id="+getid;
 
 			if(!IsPostBack)

@@ -61,6 +61,24 @@ public class ShopTests
 	}
 
 	[Fact]
+	public async Task CompanyOpensOnlyItsOwnMessagesAndProductsForEditing()
+	{
+		var c = await Site.PublishingCompany();
+		var msg = await Publish(c, Site.Unique("本公司信息"), "商业信息", "内容");
+		var ware = await AddWare(c, Site.Unique("本公司产品"), await NewKind(), "10");
+		var other = await Site.NewCompany();
+		await other.Browser.Get("vip5b.aspx?id=" + ware);
+		Assert.EndsWith("/vip.aspx", other.Browser.Url.AbsolutePath);
+		foreach (var b in new[] { other.Browser, new Browser() })
+		{
+			await b.Get("seecontent.aspx?id=" + msg);
+			Assert.EndsWith("/index.aspx", b.Url.AbsolutePath);
+		}
+		Assert.Contains("value=\"10\"", await c.Browser.Get("vip5b.aspx?id=" + ware));
+		Assert.Contains("内容", await c.Browser.Get("seecontent.aspx?id=" + msg));
+	}
+
+	[Fact]
 	public async Task JobsAreSearchedFromZpend1ByWords()
 	{
 		var c = await Site.PublishingCompany("搜索公司");
