@@ -46,7 +46,7 @@
 
 <h3>商业信息</h3>
 <asp:DataList id="MessageList" runat="server">
-	<ItemTemplate><a href='zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>'><%# DataBinder.Eval(Container.DataItem, "title") %></a></ItemTemplate>
+	<ItemTemplate><a href='zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>'><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "title")) %></a></ItemTemplate>
 </asp:DataList>
 
 <h3>最新产品</h3>

@@ -3,8 +3,8 @@
 <head><title>信息</title></head>
 <body>
 <form id="Form1" method="post" runat="server">
-<h2><%= gettitle %></h2>
-<p>公司：<%= getcompname %>　电话：<%= getphone %>　发布时间：<%= getpubtime %></p>
+<h2><%: gettitle %></h2>
+<p>公司：<%: getcompname %>　电话：<%: getphone %>　发布时间：<%: getpubtime %></p>
 <p><%= getcontent %></p>
 <h3>搜索招聘信息</h3>
 时间：<select id="times" runat="server">

@@ -25,8 +25,8 @@ namespace VipMessaging
 				SqlDataReader dr=hsjdata.readrow(sql);
 				TextBox1.Text=dr.GetValue (0).ToString ();	
 				TextBox2.Text=dr.GetValue (1).ToString ();	
-				TextBox2.Text=TextBox2.Text.Replace(" ","&nbsp;");
-				TextBox2.Text=TextBox2.Text.Replace("\n","<br>");
+				TextBox2.Text=TextBox2.Text.Replace("&nbsp;"," ");
+				TextBox2.Text=TextBox2.Text.Replace("<br>","\n");
 				
 				s1.Value =dr.GetValue (2).ToString ();	
 			}

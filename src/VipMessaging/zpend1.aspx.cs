@@ -49,7 +49,7 @@ namespace VipMessaging
 			gettitle=dr.GetValue (3).ToString ();
 			getpubtime=dr.GetValue (4).ToString ();
 			getcompname=dr.GetValue (5).ToString ();
-			getcontent=dr.GetValue (6).ToString ();
+			getcontent=Server.HtmlEncode(dr.GetValue (6).ToString ());
 			getcontent=getcontent.Replace(" ","&nbsp;");
 			getcontent=getcontent.Replace("\n","<br>");
 		}

@@ -102,7 +102,7 @@ public class AdminTests
 		Assert.Contains("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", word)));
 		Assert.DoesNotContain("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", "x" + word)));
 
-		await admin.Get("manager/hqmod.aspx?id=" + id);
+		Assert.Contains("内存 " + word + "</textarea>", await admin.Get("manager/hqmod.aspx?id=" + id));
 		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox1", "电脑涨价")));
 		Assert.Contains("<td>电脑涨价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", word)));
 	}
@@ -123,7 +123,7 @@ public class AdminTests
 		var id = Regex.Match(b.Page, @"server\.aspx\?id=" + fid + @"&title=(\d+)'>如何注册<").Groups[1].Value;
 		Assert.Contains("先填写&nbsp;资料", await b.Get("server.aspx?id=" + fid + "&title=" + id));
 
-		await admin.Get("manager/modserver.aspx?id=" + id);
+		Assert.Contains("先填写 资料</textarea>", await admin.Get("manager/modserver.aspx?id=" + id));
 		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox2", "再登录"), ("kind", fid)));
 		Assert.Contains("<p>再登录</p>", await b.Get("server.aspx?id=" + fid + "&title=" + id));
 	}

@@ -122,6 +122,18 @@ public class CompanyTests
 	}
 
 	[Fact]
+	public async Task HomepagesShowTheCompanysTextAsWritten()
+	{
+		var c = await Site.NewCompany("<大>电脑公司", null, ("intro", "尺寸 <15寸>"));
+		foreach (var page in new[] { "01/aboutme", "02/index" })
+		{
+			await c.Browser.Get(page + ".aspx?id=" + c.Id);
+			Assert.Contains("<h2>&lt;大&gt;电脑公司</h2>", c.Browser.Page);
+			Assert.Contains("尺寸&nbsp;&lt;15寸&gt;", c.Browser.Page);
+		}
+	}
+
+	[Fact]
 	public async Task DirectoryFindsTheCompanyByRegionIndustryAndWords()
 	{
 		var admin = await Site.Admin();

@@ -50,6 +50,21 @@ public class ShopTests
 	}
 
 	[Fact]
+	public async Task MessageIsShownAsWritten()
+	{
+		var c = await Site.PublishingCompany();
+		var title = Site.Unique("<新>信息");
+		await Publish(c, title, "商业信息", "价格 <100元>");
+		var id = Regex.Match(c.Browser.Page, @"zpend1\.aspx\?id=(\d+)'>" + title.Replace("<", "&lt;").Replace(">", "&gt;") + "<").Groups[1].Value;
+		foreach (var page in new[] { "zpend1.aspx?id=" + id, "01/show.aspx?comp=" + c.Id + "&id=" + id })
+		{
+			await c.Browser.Get(page);
+			Assert.Contains("<h2>&lt;新&gt;信息", c.Browser.Page.Replace("<h3>", "<h2>"));
+			Assert.Contains("价格&nbsp;&lt;100元&gt;", c.Browser.Page);
+		}
+	}
+
+	[Fact]
 	public async Task MessageOfTwoLinesIsEditedAndSaved()
 	{
 		var c = await Site.PublishingCompany();
@@ -58,6 +73,7 @@ public class ShopTests
 		var title = Site.Unique("改过的两行信息");
 		Assert.Contains("修改成功", await c.Browser.Submit("Button1", ("TextBox1", title)));
 		Assert.Contains(title, await c.Browser.Get("02/infors.aspx?id=" + c.Id));
+		Assert.Contains("第一行\n第二行</textarea>", await c.Browser.Get("seecontent.aspx?id=" + id));
 	}
 
 	[Fact]

@@ -3,8 +3,8 @@
 <head><title>信息</title></head>
 <body>
 <!-- #include file="top.inc" -->
-<h3><%= title %></h3>
-<p>发布时间：<%= pubtime %></p>
+<h3><%: title %></h3>
+<p>发布时间：<%: pubtime %></p>
 <p><%= content %></p>
 </body>
 </html>

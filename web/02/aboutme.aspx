@@ -6,7 +6,7 @@
 <h3>商业信息</h3>
 <asp:Label id="Label1" runat="server">暂时没有商业信息</asp:Label>
 <asp:DataList id="MessageList" runat="server">
-	<ItemTemplate><a href='../zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>'><%# DataBinder.Eval(Container.DataItem, "title") %></a></ItemTemplate>
+	<ItemTemplate><a href='../zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>'><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "title")) %></a></ItemTemplate>
 </asp:DataList>
 <h3>产品展示</h3>
 <asp:Label id="Label2" runat="server">暂时没有产品</asp:Label>

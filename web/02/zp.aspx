@@ -6,7 +6,7 @@
 <h3>招聘信息</h3>
 <asp:Label id="Label1" runat="server">暂时没有招聘信息</asp:Label>
 <asp:DataList id="JobList" runat="server">
-	<ItemTemplate><a href='../zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>'><%# DataBinder.Eval(Container.DataItem, "title") %></a></ItemTemplate>
+	<ItemTemplate><a href='../zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>'><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "title")) %></a></ItemTemplate>
 </asp:DataList>
 </body>
 </html>

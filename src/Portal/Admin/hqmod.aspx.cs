@@ -39,8 +39,8 @@ namespace Portal.Admin
 				SqlDataReader dr=hsjdata.readrow(sql);
 				TextBox1.Text=dr.GetValue (0).ToString ();	
 				TextBox2.Text=dr.GetValue (2).ToString ();	
-				TextBox2.Text=TextBox2.Text.Replace(" ","&nbsp;");
-				TextBox2.Text=TextBox2.Text.Replace("\n","<br>");
+				TextBox2.Text=TextBox2.Text.Replace("&nbsp;"," ");
+				TextBox2.Text=TextBox2.Text.Replace("<br>","\n");
 				kind.SelectedItem.Text =dr.GetValue (1).ToString ();	
 			}
 	

@@ -35,9 +35,9 @@ namespace Portal.Admin
 
 				TextBox1.Text=theread.GetValue(0).ToString();
 				TextBox2.Text=	theread.GetValue(2).ToString();
-				TextBox2.Text=	TextBox2.Text.Replace(" ","&nbsp;");
+				TextBox2.Text=	TextBox2.Text.Replace("&nbsp;"," ");
 			
-				TextBox2.Text=	TextBox2.Text.Replace("\n","<br>");
+				TextBox2.Text=	TextBox2.Text.Replace("<br>","\n");
 				kind.SelectedIndex=kind.Items.IndexOf(kind.Items.FindByText(theread.GetValue(1).ToString()));
 			}
 

@@ -29,7 +29,7 @@ namespace dorteria._01
             SqlDataReader theread = hsjdata.readrow(sql);
             getname =theread.GetValue(0).ToString();
             getmail = theread.GetValue(1).ToString();
-			getintro=theread.GetValue(2).ToString();
+			getintro=Server.HtmlEncode(theread.GetValue(2).ToString());
 			getintro=getintro.Replace(" ","&nbsp;");
 			
 			getintro=getintro.Replace("\n","<br>");

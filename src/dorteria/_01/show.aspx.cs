@@ -31,8 +31,8 @@ namespace dorteria._01 {
 			sql="select title,content,pubtime from msg where id="+msgid;
 			row=hsjdata.readrow (sql);
 			title=row.GetValue (0).ToString();
-			content=row.GetValue (1).ToString();
-			content=content.Replace (" "," ");
+			content=Server.HtmlEncode(row.GetValue (1).ToString());
+			content=content.Replace (" ","&nbsp;");
 			content=content.Replace ("\n","<br>");
 			pubtime=row.GetValue (2).ToString();
 
