@@ -12,7 +12,7 @@ namespace VipMessaging
 	public class JobSearch : System.Web.UI.Page
 	{
 		DataAccess hsjdata=new DataAccess();
-		private static string sql="";
+		private string sql { get { return (string)Session["jobsql"]; } set { Session["jobsql"]=value; } }	//每个访客自己的查询，翻页时再用
 		private string getcomp="";
 		private string getkeys="";
 		private string gettimes="";
@@ -124,6 +124,8 @@ namespace VipMessaging
 					else
 						sql="select msg.id as id ,title,pubtime,compname from msg,company where (title like '%"+getkeys.Replace("'","''")+"%' or content like '%"+getkeys.Replace("'","''")+"%') and compname like '%"+getcomp.Replace("'","''")+"%' and msg.compid=company.id and kind='招聘信息'";
 				}
+				else
+					sql="select msg.id as id ,title,pubtime,compname from msg,company where "+gettimes+" and (title like '%"+getkeys.Replace("'","''")+"%' or content like '%"+getkeys.Replace("'","''")+"%') and compname like '%"+getcomp.Replace("'","''")+"%' and msg.compid=company.id and kind='招聘信息'";
 			}
 			binddata(sql);
 		}

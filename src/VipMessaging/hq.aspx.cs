@@ -7,7 +7,7 @@ namespace VipMessaging {
 
 	public class SearchPage : System.Web.UI.Page {
 		DataAccess hsjdata=new DataAccess();
-		private static string sql="";
+		private string sql { get { return (string)Session["hqsql"]; } set { Session["hqsql"]=value; } }	//每个访客自己的查询，翻页时再用
 		private string getkind="";
 		private string getkeys="";
 		private string gettimes="";
@@ -91,8 +91,8 @@ namespace VipMessaging {
 				gettimes="--- 所有时间 ---";
 			if (getkind=="--- 所有分类 ---") {
 				if (gettimes=="--- 所有时间 ---")						
-					sql="select id ,title,kind,pubtime from hp order by id desc";
-				else sql="select id ,title,pubtime,kind from hp where "+gettimes+" order by pubtime desc";
+					sql="select id ,title,kind,pubtime from hp where (title like '%"+SqlText(getkeys)+"%' or content like '%"+SqlText(getkeys)+"%') order by id desc";
+				else sql="select id ,title,pubtime,kind from hp where (title like '%"+SqlText(getkeys)+"%' or content like '%"+SqlText(getkeys)+"%') and "+gettimes+" order by pubtime desc";
 			}
 			else {
 				if (gettimes=="--- 所有时间 ---") {

@@ -38,7 +38,9 @@ namespace VipMessaging
 		protected System.Web.UI.HtmlControls.HtmlInputSubmit Submit1;
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
 		protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
-		public  static  string getkind="",getpro="",getkey="";
+		public string getkind { get { return (string)ViewState["getkind"]??""; } set { ViewState["getkind"]=value; } }	//本页的查询条件，翻页时再用
+		public string getpro { get { return (string)ViewState["getpro"]??""; } set { ViewState["getpro"]=value; } }
+		public string getkey { get { return (string)ViewState["getkey"]??""; } set { ViewState["getkey"]=value; } }
 		protected System.Web.UI.WebControls.DataGrid dg1;
 		protected void Page_Load(object sender, System.EventArgs e)
 		{

@@ -101,10 +101,30 @@ public class AdminTests
 		await b.Get("hq.aspx");
 		Assert.Contains("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", word)));
 		Assert.DoesNotContain("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", "x" + word)));
+		Assert.Contains("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", "--- 所有分类 ---"), ("keys", word)));
+		Assert.DoesNotContain("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", "--- 所有分类 ---"), ("keys", "x" + word)));
 
 		Assert.Contains("内存 " + word + "</textarea>", await admin.Get("manager/hqmod.aspx?id=" + id));
 		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox1", "电脑涨价")));
 		Assert.Contains("<td>电脑涨价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", word)));
+	}
+
+	[Fact]
+	public async Task EachVisitorPagesThroughHisOwnNewsSearch()
+	{
+		var admin = await Site.Admin();
+		var category = Site.Unique("资讯");
+		await admin.Get("manager/CategoryManager.aspx");
+		await admin.Submit("Button1", ("TextBox1", category));
+		for (int i = 0; i < 11; i++) Assert.Contains("添加成功", await admin.Submit("Button2", ("TextBox2", category + "新闻" + i), ("kind", category), ("TextBox3", "内容")));
+		var a = new Browser();
+		await a.Get("hq.aspx");
+		await a.Submit("Submit1", ("runkind", category));
+		var b = new Browser();
+		await b.Get("hq.aspx");
+		await b.Submit("Submit1", ("runkind", category), ("keys", "没有这条"));
+		await a.PostBack(a.Target("", "&gt;"));
+		Assert.Single(Regex.Matches(a.Page, "<td>" + category + "新闻"));
 	}
 
 	[Fact]

@@ -107,6 +107,27 @@ public class ShopTests
 		Assert.EndsWith("/zp.aspx", b.Url.AbsolutePath);
 		Assert.Contains("zpend1.aspx?id=" + id + "\"", b.Page);
 		Assert.DoesNotContain("zpend1.aspx?id=" + other + "\"", b.Page);
+		await b.Get("zpend1.aspx?id=" + other);
+		await b.Submit("Submit1", ("times", "pubtime>=getdate()-7"), ("comp", c.Name));
+		Assert.Contains("zpend1.aspx?id=" + id + "\"", b.Page);
+		Assert.Contains("zpend1.aspx?id=" + other + "\"", b.Page);
+	}
+
+	[Fact]
+	public async Task EachVisitorPagesThroughHisOwnJobSearch()
+	{
+		var c = await Site.PublishingCompany(Site.Unique("翻页公司"));
+		var word = Site.Unique("word");
+		var ids = new List<string>();
+		for (int i = 0; i < 11; i++) ids.Add(await Publish(c, "招聘职员" + i, "招聘信息", word));
+		var a = new Browser();
+		await a.Get("zp.aspx");
+		await a.Submit("Submit1", ("keys", word));
+		var b = new Browser();
+		await b.Get("zp.aspx");
+		await b.Submit("Submit1", ("keys", "x" + word));
+		await a.PostBack(a.Target("", "&gt;"));
+		Assert.Single(ids, id => a.Page.Contains("zpend1.aspx?id=" + id + "\""));
 	}
 
 	[Fact]

@@ -99,7 +99,7 @@ namespace Portal.Admin
 		}
 		#endregion
 
-		private static string dsql="";
-		private static string getid="no";
+		private string dsql="";
+		private string getid="no";
 	}
 }
