@@ -93,6 +93,7 @@ public class AdminTests
 		var category = Site.Unique("资讯");
 		var word = Site.Unique("word");
 		await admin.Get("manager/CategoryManager.aspx");
+		await admin.Submit("Button1", ("TextBox1", Site.Unique("资讯")));
 		Assert.Contains("添加成功", await admin.Submit("Button1", ("TextBox1", category)));
 		Assert.Contains("添加成功", await admin.Submit("Button2", ("TextBox2", "电脑降价"), ("kind", category), ("TextBox3", "内存 " + word)));
 		var id = Regex.Match(admin.Page, @"hqmod\.aspx\?id=(\d+)"">电脑降价<").Groups[1].Value;
@@ -105,6 +106,8 @@ public class AdminTests
 		Assert.DoesNotContain("<td>电脑降价</td>", await b.Submit("Submit1", ("runkind", "--- 所有分类 ---"), ("keys", "x" + word)));
 
 		Assert.Contains("内存 " + word + "</textarea>", await admin.Get("manager/hqmod.aspx?id=" + id));
+		Assert.Single(Regex.Matches(admin.Page, ">" + category + "</option>"));
+		Assert.Contains("selected=\"selected\" value=\"" + category + "\"", admin.Page);
 		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox1", "电脑涨价")));
 		Assert.Contains("<td>电脑涨价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", word)));
 	}

@@ -41,7 +41,7 @@ namespace Portal.Admin
 				TextBox2.Text=dr.GetValue (2).ToString ();	
 				TextBox2.Text=TextBox2.Text.Replace("&nbsp;"," ");
 				TextBox2.Text=TextBox2.Text.Replace("<br>","\n");
-				kind.SelectedItem.Text =dr.GetValue (1).ToString ();	
+				kind.SelectedIndex=kind.Items.IndexOf(kind.Items.FindByText(dr.GetValue (1).ToString ()));
 			}
 	
 		}
