@@ -69,6 +69,7 @@ namespace VipMessaging
 				Random num=new Random();
 				Label1.Text=num.Next(1000000,9999999).ToString();
 				checknum=Label1.Text;
+				Session["indexchecknum"]=Label1.Text;
 			
 			}
 			string sql1;
@@ -223,7 +224,7 @@ namespace VipMessaging
 			bool objReader =true;
 
 
-			if (checknum!=compcn.Value)
+			if ((Session["indexchecknum"] as string)!=compcn.Value)
 			{	
 				Response.Write("<script>alert('你所填的认证码不正确！')</script>");
 			}

@@ -60,6 +60,7 @@ namespace VipMessaging
 				Random rnd=new Random();
 				Label1.Text=rnd.Next(1000000,9999999).ToString();
 				checknum=Label1.Text;
+				Session["regchecknum"]=Label1.Text;
 			}
 		}
 
@@ -84,7 +85,7 @@ namespace VipMessaging
 
 		protected void Submit1_ServerClick(object sender, System.EventArgs e)
 		{
-			if (checknum!=cn.Value)
+			if ((Session["regchecknum"] as string)!=cn.Value)
 			{
 				Response.Write("<script>alert('对不起，你所填的认证码不正确！')</script>");
 			}

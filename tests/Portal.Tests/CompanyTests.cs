@@ -48,6 +48,7 @@ public class CompanyTests
 		Assert.Contains("你所填的认证码不正确", await b.Submit("ImageButton2", ("compid", c.User), ("compasw", "secret1"), ("compcn", "1")));
 		Assert.Contains("密码错误", await b.Submit("ImageButton2", ("compid", c.User), ("compasw", "wrong99"), ("compcn", b.Text("Label1"))));
 		Assert.Contains("你所填的用户名未注册", await b.Submit("ImageButton2", ("compid", "x" + c.User), ("compasw", "secret1"), ("compcn", b.Text("Label1"))));
+		await new Browser().Get("index.aspx");
 		await b.Submit("ImageButton2", ("compid", c.User), ("compasw", "secret1"), ("compcn", b.Text("Label1")));
 		Assert.Contains("登录公司 的商户中心", b.Page);
 	}

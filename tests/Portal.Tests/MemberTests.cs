@@ -51,7 +51,10 @@ public class MemberTests
 		await b.Get("reg.aspx");
 		Assert.Contains("你所填的认证码不正确", await b.Submit("Submit1", ("mail", mail), ("pasw", "secret1"), ("pasw2", "secret1"), ("name", "张三"),
 			("mail2", "second@example.com"), ("p2", "12345678"), ("addr", "长安街1号"), ("post", "100000"), ("cn", "1")));
-		await Site.RegisterMember(b, mail);
+		await b.Get("reg.aspx");
+		await new Browser().Get("reg.aspx");
+		Assert.DoesNotContain("你所填的认证码不正确", await b.Submit("Submit1", ("mail", mail), ("pasw", "secret1"), ("pasw2", "secret1"), ("name", "张三"),
+			("mail2", "second@example.com"), ("p2", "12345678"), ("addr", "长安街1号"), ("post", "100000"), ("cn", b.Text("Label1"))));
 		Assert.Contains("你所填的邮件地址已经注册", await Site.RegisterMember(new Browser(), mail));
 	}
 
