@@ -105,6 +105,7 @@ namespace VipMessaging
 
 		protected void Submit1_ServerClick(object sender, System.EventArgs e)
 		{
+			if (!Page.IsValid) return;
 			string sql="";
 			string url="ad.gif";
 			HttpFileCollection uploadFiles=HttpContext.Current.Request.Files;
@@ -137,6 +138,7 @@ namespace VipMessaging
 			{ 
 				if (fileExtensions=="") 
 				{
+				url=hsjdata.readout("select compimage from company where id=@id",0,new SqlParameter("@id",int.Parse(Session["getcompid"].ToString())));	//没有上传新图片时保留原来的
 				insertdata(url);
 				}
 				else 

@@ -106,9 +106,11 @@ namespace VipMessaging {
 		}
 
 		//取得记录值
-		public string readout (string sql,int num) {
+		public string readout (string sql,int num,params SqlParameter[] parameters) {
 			SqlConnection myconn=new SqlConnection (constr);
 			SqlCommand mycommand=new SqlCommand (sql,myconn);
+			foreach (SqlParameter parameter in parameters)
+				mycommand.Parameters.Add (parameter);
 			mycommand.Connection.Open ();
 			SqlDataReader myreader=mycommand.ExecuteReader ();
 			string outstr;

@@ -98,11 +98,16 @@ public class CompanyTests
 		await b.Get("CompanyProfileEdit.aspx");
 		Assert.Contains("value=\"旧名公司\"", b.Page);
 		Assert.Contains("我们生产电脑", b.Page);
-		await b.Upload("Submit1", new[] { ("img", "new.jpg", Site.Gif) }, ("name", "新名公司"), ("addr", "人民路8号"), ("pasw2", "secret1"));
+		await b.Upload("Submit1", new[] { ("img", "new.jpg", Site.Gif) }, ("name", "新名公司"), ("addr", "人民路8号"), ("pasw", "secret1"), ("pasw2", "secret1"));
 		Assert.Contains("你的注册资料已经成功更改", b.Page);
 		await b.Get("CompanyProfileEdit.aspx");
 		Assert.Contains("value=\"新名公司\"", b.Page);
+		var noFile = Array.Empty<(string, string, byte[])>();
+		Assert.Contains("你的注册资料已经成功更改", await b.Upload("Submit1", noFile, ("addr", "人民路8号"), ("pasw", "secret1"), ("pasw2", "secret1")));
+		Assert.Contains("请填写公司名称", await b.Upload("Submit1", noFile, ("name", ""), ("addr", "人民路9号"), ("pasw", "secret1"), ("pasw2", "secret1")));
+		Assert.DoesNotContain("你的注册资料已经成功更改", b.Page);
 		await b.Get("02/index.aspx?id=" + c.Id);
+		Assert.Contains("新名公司", b.Page);
 		Assert.Contains("人民路8号", b.Page);
 		Assert.Matches(@"src=""\.\./cmg/\d+new\.jpg""", b.Page);
 	}
