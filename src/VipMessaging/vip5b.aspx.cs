@@ -94,6 +94,7 @@ namespace VipMessaging
 			
 			url1=theread.GetValue(0).ToString();
 			url2=theread.GetValue(1).ToString();
+			string oldurl1=url1,oldurl2=url2;	//旧图片在新图片都通过检查后才删除
 
 			System.Web.HttpFileCollection hfc = System.Web.HttpContext.Current.Request.Files;
 			for ( int i=0; i < hfc.Count; i++ )
@@ -114,13 +115,6 @@ namespace VipMessaging
 							Response.Write("<script>alert('请确认你上传的小图片小于50K！')</script>");
 							return;
 						}
-					            try
-						{
-                                                       System.IO.File.Delete(System.Web.HttpContext.Current.Request.MapPath("wmg/")+url1);
-						}
-					            catch
-						{
-						}
 						url1=System.DateTime.Now.Minute.ToString()+System.DateTime.Now.Second.ToString()+fileName;
 						hpf.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/") +url1);
 					}
@@ -130,13 +124,6 @@ namespace VipMessaging
 						{
 							Response.Write("<script>alert('请确认你上传的大图片小于50K！')</script>");
 							return;
-						}
-					            try
-						{
-                                                       System.IO.File.Delete(System.Web.HttpContext.Current.Request.MapPath("wmg/")+url2);
-						}
-					            catch
-						{
 						}
 						url2=System.DateTime.Now.Minute.ToString()+System.DateTime.Now.Second.ToString()+fileName;	
 						hpf.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/") +url2);;
@@ -153,6 +140,10 @@ namespace VipMessaging
 				}
 			}
 
+			if(url1!=oldurl1)
+				try{System.IO.File.Delete(System.Web.HttpContext.Current.Request.MapPath("wmg/")+oldurl1);}catch{}
+			if(url2!=oldurl2)
+				try{System.IO.File.Delete(System.Web.HttpContext.Current.Request.MapPath("wmg/")+oldurl2);}catch{}
 			insertdata(url1,url2);
 
 		}

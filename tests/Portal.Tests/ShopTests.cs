@@ -180,6 +180,10 @@ public class ShopTests
 		Assert.Contains("value=\"4000\"", c.Browser.Page);
 		await c.Browser.Upload("Submit1", new[] { ("simg", "s2.gif", Site.Gif) }, ("price", "4500"));
 		Assert.Contains("你的注册资料已经成功更改", c.Browser.Page);
+		await c.Browser.Upload("Submit1", new[] { ("simg", "s3.gif", Site.Gif), ("bimg", "b3.gif", new byte[60000]) });
+		Assert.Contains("请确认你上传的大图片小于50K", c.Browser.Page);
+		var small = Regex.Match(await c.Browser.Get("02/product.aspx?id=" + c.Id), @"wmg/(\d+s2\.gif)").Groups[1].Value;
+		Assert.Equal(Site.Gif, await new HttpClient().GetByteArrayAsync(new Uri(Browser.Site, "wmg/" + small)));
 
 		var b = new Browser();
 		Assert.Contains("ProductDetail.aspx?id=" + id + "'", await b.Get("sp.aspx?id=" + kind));
