@@ -129,7 +129,7 @@ namespace VipMessaging
 				{ if (url!="ad.gif") System.IO.File.Delete(HttpContext.Current.Request.MapPath("cmg/")+url);}
 				catch
 				{}
-				url=DateTime.Now.Minute.ToString()+DateTime.Now.Second.ToString()+fileNames;
+				url=DateTime.Now.Ticks.ToString()+fileNames;
 				postFile.SaveAs(HttpContext.Current.Request.MapPath("cmg/")+url);
 				
 				insertdata(url);

@@ -120,7 +120,7 @@ namespace VipMessaging
 				}
 				else
 				{
-					geturl=DateTime.Now.Minute.ToString()+DateTime.Now.Second.ToString()+pname;
+					geturl=DateTime.Now.Ticks.ToString()+pname;
 					creatdir();
 					postfile.SaveAs(System.Web.HttpContext.Current.Request.MapPath("cmg/")+geturl);
 					insertdata(geturl);

@@ -81,7 +81,7 @@ namespace VipMessaging {
 							Response.Write("<script>alert('请确认你上传的小图片小于50K！')</script>");
 							return;
 						}
-						fimg=System.DateTime.Now.Minute.ToString()+System.DateTime.Now.Second.ToString()+fileName;
+						fimg=System.DateTime.Now.Ticks.ToString()+i+fileName;
 						myFile.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/")+fimg);
 					}
 					else if (i==1) {
@@ -89,7 +89,7 @@ namespace VipMessaging {
 							Response.Write("<script>alert('请确认你上传的大图片小于50K！')</script>");
 							return;
 						}
-						bimg=System.DateTime.Now.Minute.ToString()+System.DateTime.Now.Second.ToString()+fileName;
+						bimg=System.DateTime.Now.Ticks.ToString()+i+fileName;
 						myFile.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/")+bimg);
 					}
 				}

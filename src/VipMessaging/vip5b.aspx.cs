@@ -115,7 +115,7 @@ namespace VipMessaging
 							Response.Write("<script>alert('请确认你上传的小图片小于50K！')</script>");
 							return;
 						}
-						url1=System.DateTime.Now.Minute.ToString()+System.DateTime.Now.Second.ToString()+fileName;
+						url1=System.DateTime.Now.Ticks.ToString()+i+fileName;
 						hpf.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/") +url1);
 					}
 					if(i==1)
@@ -125,7 +125,7 @@ namespace VipMessaging
 							Response.Write("<script>alert('请确认你上传的大图片小于50K！')</script>");
 							return;
 						}
-						url2=System.DateTime.Now.Minute.ToString()+System.DateTime.Now.Second.ToString()+fileName;	
+						url2=System.DateTime.Now.Ticks.ToString()+i+fileName;	
 						hpf.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/") +url2);;
 
 					}

@@ -218,6 +218,21 @@ public class ShopTests
 	}
 
 	[Fact]
+	public async Task SmallAndBigPicturesOfOneFileNameAreKeptApart()
+	{
+		var c = await Site.PublishingCompany();
+		var big = Site.Gif.Concat(new byte[100]).ToArray();
+		await c.Browser.Get("vip5a.aspx");
+		await c.Browser.Upload("Submit1", new[] { ("simg", "pc.gif", Site.Gif), ("bimg", "pc.gif", big) },
+			("name", "同名图片"), ("kind", await NewKind()), ("price", "1"), ("Unit", "个"), ("valid", "1"));
+		var small = Regex.Match(await c.Browser.Get("02/product.aspx?id=" + c.Id), @"wmg/(\d+pc\.gif)").Groups[1].Value;
+		var id = Regex.Match(c.Browser.Page, @"ProductDetail\.aspx\?id=(\d+)'>同名图片<").Groups[1].Value;
+		var large = Regex.Match(await c.Browser.Get("ProductDetail.aspx?id=" + id), @"wmg/(\d+pc\.gif)").Groups[1].Value;
+		Assert.Equal(Site.Gif, await new HttpClient().GetByteArrayAsync(new Uri(Browser.Site, "wmg/" + small)));
+		Assert.Equal(big, await new HttpClient().GetByteArrayAsync(new Uri(Browser.Site, "wmg/" + large)));
+	}
+
+	[Fact]
 	public async Task CartNeedsAMemberAndSomethingInIt()
 	{
 		var b = new Browser();
