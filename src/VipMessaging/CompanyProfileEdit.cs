@@ -76,6 +76,7 @@ namespace VipMessaging
 				runkind.DataValueField = "name";
 				runkind.DataBind();
 				runkind.Value=mydr.GetValue(6).ToString();
+				mydr.Close();
 				}
 				catch
 				{

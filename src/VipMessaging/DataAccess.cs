@@ -71,12 +71,12 @@ namespace VipMessaging {
 			return myds;
 		}
 
-		//取数据不关闭连接
+		//取数据，读完后由调用者Close()，连接随之关闭
 		public SqlDataReader readrow (string sql) {
 			SqlConnection myconn=new SqlConnection (constr);
 			SqlCommand mycommand=new SqlCommand (sql,myconn);	
 			mycommand.Connection.Open ();
-			SqlDataReader myrow=mycommand.ExecuteReader ();
+			SqlDataReader myrow=mycommand.ExecuteReader (CommandBehavior.CloseConnection);
 			if (myrow.Read ())
 			{
 				mycommand.Dispose ();
@@ -85,6 +85,7 @@ namespace VipMessaging {
 			else 
 			{
 				mycommand.Dispose ();
+				myrow.Close ();
 				return null;
 			}
 
@@ -117,11 +118,14 @@ namespace VipMessaging {
 			if (myreader.Read())
 			{
 				mycommand.Dispose();
-				return outstr=myreader.GetValue(num).ToString ();
+				outstr=myreader.GetValue(num).ToString ();
+				myconn.Close();
+				return outstr;
 			}
 			else
 			{
 				mycommand.Dispose();
+				myconn.Close();
 				return "没有该记录";
 			}
 		}

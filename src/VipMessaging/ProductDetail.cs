@@ -47,6 +47,7 @@ namespace VipMessaging
 			intro=intro.Replace(" "," ");
 			intro=intro.Replace("\n","<br>");
 			getwareid=mydr.GetValue(10).ToString();
+			mydr.Close();
 			if (!this.Page.IsPostBack)
 			{
 				sql="select name from warekind";

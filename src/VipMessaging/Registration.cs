@@ -84,6 +84,7 @@ namespace VipMessaging
 					QqInput.Value=mydr.GetValue(13).ToString();
 					ProvinceSelect.Value=mydr.GetValue(14).ToString();
 					post.Value=mydr.GetValue(18).ToString();
+					mydr.Close();
 				}
 				else
 					Response.Redirect("index.aspx");

@@ -104,6 +104,7 @@ namespace VipMessaging
 				sql="insert into orderitem values('"+orderid+"',"+int.Parse(objReader.GetValue(0).ToString())+","+int.Parse(objReader.GetValue(1).ToString())+",'no')";
 				hsjdata.moddata(sql);								
 			}
+			objReader.Close();
 			// 清除临时订单
 			sql="delete temporder where userid="+getuserid;
 			hsjdata.moddata(sql);

@@ -102,6 +102,7 @@ namespace VipMessaging
 			comp=objReader.GetValue(13).ToString();
 			price=objReader.GetValue(12).ToString();
 			phone=objReader.GetValue(14).ToString();
+			objReader.Close();
 
 
 

@@ -29,6 +29,7 @@ namespace VipMessaging
 				TextBox2.Text=TextBox2.Text.Replace("<br>","\n");
 				
 				s1.Value =dr.GetValue (2).ToString ();	
+				dr.Close();
 			}
 		}
 		private  int getid;

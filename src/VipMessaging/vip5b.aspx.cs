@@ -57,6 +57,7 @@ namespace VipMessaging
 				danwei.Value=theread.GetValue(5).ToString();
 				intro.Value=theread.GetValue(6).ToString();
 				valid.Value=theread.GetValue(7).ToString();
+				theread.Close();
 
 			}
 
@@ -94,6 +95,7 @@ namespace VipMessaging
 			
 			url1=theread.GetValue(0).ToString();
 			url2=theread.GetValue(1).ToString();
+			theread.Close();
 			string oldurl1=url1,oldurl2=url2;	//旧图片在新图片都通过检查后才删除
 
 			System.Web.HttpFileCollection hfc = System.Web.HttpContext.Current.Request.Files;

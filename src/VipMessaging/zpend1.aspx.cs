@@ -50,6 +50,7 @@ namespace VipMessaging
 			getpubtime=dr.GetValue (4).ToString ();
 			getcompname=dr.GetValue (5).ToString ();
 			getcontent=Server.HtmlEncode(dr.GetValue (6).ToString ());
+			dr.Close();
 			getcontent=getcontent.Replace(" ","&nbsp;");
 			getcontent=getcontent.Replace("\n","<br>");
 		}

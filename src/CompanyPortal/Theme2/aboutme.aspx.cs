@@ -45,6 +45,7 @@ namespace CompanyPortal.Theme2
 			getaddr=objReader.GetValue(7).ToString();
 			getlinkman=objReader.GetValue(8).ToString();
 			getproduce=objReader.GetValue(9).ToString();
+			objReader.Close();
 
 			sql="select id,title from msg where compid="+getid+" and kind='商业信息'";
 			DataSet objDataset1=hsjdata.dbbind(sql) ;

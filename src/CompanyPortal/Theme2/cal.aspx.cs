@@ -36,6 +36,7 @@ namespace CompanyPortal.Theme2
 			getaddr=mdr.GetValue(7).ToString();
 			getlinkman=mdr.GetValue(8).ToString();
 			getproduce=mdr.GetValue(9).ToString();
+			mdr.Close();
 
 
 			//信息

@@ -38,6 +38,7 @@ namespace CompanyPortal.Theme2
 			getaddr=theread.GetValue(7).ToString();
 			getlinkman=theread.GetValue(8).ToString();
 			getproduce=theread.GetValue(9).ToString();
+			theread.Close();
 
 
 		}

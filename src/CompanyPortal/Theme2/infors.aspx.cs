@@ -59,6 +59,7 @@ namespace CompanyPortal.Theme2
 			getaddr =dr.GetValue (7).ToString ();
 			getlinkman=dr.GetValue (8).ToString ();
 			getproduce =dr.GetValue (9).ToString ();
+			dr.Close();
 			sql="select id,title from msg where compid=" + getid +" and kind='商业信息'";
 			DataSet ds=hsjdata.dbbind(sql);
 			dl1.DataSource=ds.Tables["mytable"].DefaultView;

@@ -46,6 +46,7 @@ namespace CompanyPortal.Theme2
 			getaddr=mdr.GetValue(7).ToString();
 			getlinkman=mdr.GetValue(8).ToString();
 			getproduce=mdr.GetValue(9).ToString();
+			mdr.Close();
 		}
 
 		#region Web 窗体设计器生成的代码

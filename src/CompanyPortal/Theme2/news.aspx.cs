@@ -41,6 +41,7 @@ namespace CompanyPortal.Theme2
 			getaddr=theread.GetValue(7).ToString();
 			getlinkman=theread.GetValue(8).ToString();
 			getproduce=theread.GetValue(9).ToString();
+			theread.Close();
 
             sql = "select id,title from msg where compid=" + getid + " and kind='公司新闻'";
             DataSet myds = hsjdata.dbbind(sql);

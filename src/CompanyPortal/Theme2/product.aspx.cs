@@ -44,6 +44,7 @@ namespace CompanyPortal.Theme2
 			getaddr=objReader.GetValue(7).ToString();
 			getlinkman=objReader.GetValue(8).ToString();
 			getproduce=objReader.GetValue(9).ToString();
+			objReader.Close();
 
 			sql="select top 6 id,name,simg,price from ware where compid="+getid;
 			DataSet objDataset1=hsjdata.dbbind(sql) ;

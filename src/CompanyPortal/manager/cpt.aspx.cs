@@ -73,6 +73,7 @@ namespace CompanyPortal.manager
 					TextBox13.Text=dr.GetValue (12).ToString ();
 					TextBox14.Text=dr.GetValue (13).ToString ();
 					TextBox15.Text=dr.GetValue (14).ToString ();
+					dr.Close();
 				}
 
 			}

@@ -87,6 +87,7 @@ namespace Portal.Admin
 					System.IO.File.Delete(System.Web.HttpContext.Current.Request.MapPath("../cmg/")+imgda.GetValue(0).ToString());
 					System.IO.File.Delete(System.Web.HttpContext.Current.Request.MapPath("../cmg/")+imgda.GetValue(1).ToString());
 				}
+				imgda.Close();
 			}
 			catch{}
 			

@@ -42,6 +42,7 @@ namespace Portal.Admin
 				TextBox2.Text=TextBox2.Text.Replace("&nbsp;"," ");
 				TextBox2.Text=TextBox2.Text.Replace("<br>","\n");
 				kind.SelectedIndex=kind.Items.IndexOf(kind.Items.FindByText(dr.GetValue (1).ToString ()));
+				dr.Close();
 			}
 	
 		}

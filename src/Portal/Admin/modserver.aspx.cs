@@ -39,6 +39,7 @@ namespace Portal.Admin
 			
 				TextBox2.Text=	TextBox2.Text.Replace("<br>","\n");
 				kind.SelectedIndex=kind.Items.IndexOf(kind.Items.FindByText(theread.GetValue(1).ToString()));
+				theread.Close();
 			}
 
 		}

@@ -65,6 +65,7 @@ namespace Portal.Products
 
 			SqlDataReader mydr;
 			mydr=hsjdata.readrow(sql);
+			mydr.Close();
 			string oldnumber=hsjdata.readout(sql,0);
 			int oldtotal=int.Parse(oldnumber);
 			int pn=(oldtotal)/(pagesize)+1;

@@ -30,6 +30,7 @@ namespace dorteria._01
 			getname=mdr.GetValue(0).ToString();
 			getmail=mdr.GetValue(1).ToString();
 			getimg=mdr.GetValue(3).ToString();
+			mdr.Close();
 			mysql="select id,title from msg where compid="+getid+" and kind='商业信息'";
 			DataSet myds=hsjdata.dbbind(mysql);
 			BusinessList.DataSource=myds.Tables["mytable"].DefaultView;

@@ -29,6 +29,7 @@ namespace dorteria._01
 			getmail=theread.GetValue(1).ToString();
 			
 			getimg=theread.GetValue(3).ToString();
+			theread.Close();
 			
             sql = "select id,title from msg where compid=" + getid + " and kind='公司新闻'";
             DataSet myds = hsjdata.dbbind(sql);

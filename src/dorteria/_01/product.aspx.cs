@@ -26,6 +26,7 @@ namespace dorteria._01
             getname =theread.GetValue(0).ToString();
 			getmail=theread.GetValue(1).ToString();
 			getimg=theread.GetValue(2).ToString();
+			theread.Close();
 
             sql = "select top 6 id,name,simg,price from ware where compid=" + getid;
             DataSet myds = hsjdata.dbbind(sql);

@@ -27,6 +27,7 @@ namespace dorteria._01 {
 			getname=row.GetValue (0).ToString();
 			getmail=row.GetValue (1).ToString();
 			getimg=row.GetValue (3).ToString();
+			row.Close();
 			int msgid=int.Parse (Request["id"].ToString());
 			sql="select title,content,pubtime from msg where id="+msgid;
 			row=hsjdata.readrow (sql);
@@ -35,6 +36,7 @@ namespace dorteria._01 {
 			content=content.Replace (" ","&nbsp;");
 			content=content.Replace ("\n","<br>");
 			pubtime=row.GetValue (2).ToString();
+			row.Close();
 
 		}
 

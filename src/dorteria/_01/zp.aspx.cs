@@ -32,6 +32,7 @@ namespace dorteria._01
 			getname=objReader.GetValue(0).ToString();
 			getmail=objReader.GetValue(1).ToString();
 			getimg=objReader.GetValue(3).ToString();
+			objReader.Close();
 
 			sql="select id,title from msg where compid="+getid+" and kind='招聘信息'";
 			DataSet objDataset1=hsjdata.dbbind(sql) ;
