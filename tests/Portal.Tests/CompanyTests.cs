@@ -198,6 +198,10 @@ public class CompanyTests
 
 		await admin.Get("manager/comp.aspx");
 		await admin.Submit("搜索", ("TextBox1", c.User));
+		await admin.PostBack(admin.Target(c.User, "编辑"));
+		Assert.Contains("value=\"" + c.User + "\"", admin.Page);
+		await admin.Get("manager/comp.aspx");
+		await admin.Submit("搜索", ("TextBox1", c.User));
 		Assert.Contains(c.User, admin.Page);
 		await admin.PostBack(admin.Target(c.User, "删除"));
 		await admin.Submit("搜索", ("TextBox1", c.User));

@@ -147,13 +147,18 @@ public class ShopTests
 	public async Task AdminFindsAndDeletesAMessage()
 	{
 		var c = await Site.PublishingCompany();
-		var title = Site.Unique("待删信息");
+		var word = Site.Unique("信息");
+		var title = "待删" + word;
 		await Publish(c, title, "商业信息", "内容");
+		await Publish(c, "留下" + word, "商业信息", "内容");
+		await Publish(c, "无关信息", "商业信息", "内容");
 		var admin = await Site.Admin();
 		await admin.Get("manager/info.aspx");
-		await admin.Submit("Button1", ("TextBox1", title));
-		await admin.PostBack(admin.Target(title, "删除"));
+		await admin.Submit("Button1", ("TextBox1", word));
+		await admin.PostBack(admin.Target("<td>" + title + "</td>", "删除"));
 		Assert.DoesNotContain("<td>" + title + "</td>", admin.Page);
+		Assert.Contains("<td>留下" + word + "</td>", admin.Page);
+		Assert.DoesNotContain("无关信息", admin.Page);
 		Assert.DoesNotContain(title, await c.Browser.Get("02/infors.aspx?id=" + c.Id));
 	}
 
@@ -329,11 +334,17 @@ public class ShopTests
 		Assert.DoesNotContain(kind + "改", admin.Page);
 
 		var c = await Site.PublishingCompany();
-		var name = Site.Unique("待删产品");
-		await AddWare(c, name, await NewKind(), "5");
+		var word = Site.Unique("产品");
+		var name = "待删" + word;
+		kind = await NewKind();
+		await AddWare(c, name, kind, "5");
+		await AddWare(c, "留下" + word, kind, "5");
+		await AddWare(c, "无关产品", kind, "5");
 		await admin.Get("manager/ware.aspx");
-		await admin.Submit("Button3", ("TextBox2", name));
-		await admin.PostBack(admin.Target(name, "删除"));
+		await admin.Submit("Button3", ("TextBox2", word));
+		await admin.PostBack(admin.Target("<td>" + name + "</td>", "删除"));
+		Assert.Contains("<td>留下" + word + "</td>", admin.Page);
+		Assert.DoesNotContain("无关产品", admin.Page);
 		Assert.DoesNotContain(name, await new Browser().Get("sp.aspx"));
 	}
 }

@@ -13,10 +13,10 @@ namespace CompanyPortal.manager
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.DataGrid dl1;
         DataAccess hsjdata = new DataAccess();
-		private string sql="";
+		private string sql { get { return (string)Session["infosql"]; } set { Session["infosql"]=value; } }	//搜索后翻页、编辑、删除仍用这次的查询
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			sql="select msg.id as  id,title,compname,pubtime,kind from msg,company where compid=company.id";
+			if(!IsPostBack) sql="select msg.id as  id,title,compname,pubtime,kind from msg,company where compid=company.id";
 			if(Session["managerin"]!=null)
 			{
 				if(!IsPostBack)

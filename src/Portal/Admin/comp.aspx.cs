@@ -24,13 +24,13 @@ namespace Portal.Admin
 		protected System.Web.UI.WebControls.TextBox kind;
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.DataGrid KindGrid;
-		private string sql="";
+		private string sql { get { return (string)Session["compsql"]; } set { Session["compsql"]=value; } }	//搜索后翻页、编辑、删除仍用这次的查询
 		private DataAccess hsjdata=new DataAccess();
 		
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-			sql="select id,pro,prodkind,compname,username,pasw,compkind,linkman,mail,p1,p2,p3,stime,etime,sendmoney from company ";
+			if(!IsPostBack) sql="select id,pro,prodkind,compname,username,pasw,compkind,linkman,mail,p1,p2,p3,stime,etime,sendmoney from company ";
 			if(Session["managerin"]==null ||Session["managerin"].ToString()!="最高")
 			{
 				Response.Redirect("index.aspx");

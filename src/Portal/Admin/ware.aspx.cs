@@ -23,14 +23,14 @@ namespace Portal.Admin
 		protected System.Web.UI.WebControls.DataGrid WareGrid;
 
 		DataAccess hsjdata=new DataAccess();
-		private string sql1="";
+		private string sql1 { get { return (string)Session["waresql"]; } set { Session["waresql"]=value; } }	//搜索后翻页、编辑、删除仍用这次的查询
 		
 		#region 不用处理这个的
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 
 		
-			sql1="select ware.id as id,name,simg,price,compname,pubtime from ware,company where company.id=ware.compid";
+			if(!IsPostBack) sql1="select ware.id as id,name,simg,price,compname,pubtime from ware,company where company.id=ware.compid";
 
 
 
