@@ -82,6 +82,11 @@ namespace VipMessaging
 				dl1.DataBind();
 				Label1.Visible =false;
 			}
+			else
+			{
+				dl1.DataBind();
+				Label1.Visible =true;
+			}
 		}
 
 		protected void usersoft_Delete(Object sender, DataGridCommandEventArgs E)

@@ -74,9 +74,10 @@ public class CompanyTests
 		Assert.Contains("询价单", c.Browser.Page);
 		Assert.Contains("客户甲", c.Browser.Page);
 		await c.Browser.PostBack(c.Browser.Target("询价单", "删除"));
-		await c.Browser.Get("vip.aspx");
 		Assert.DoesNotContain("询价单", c.Browser.Page);
 		Assert.Contains("暂时没有留言", c.Browser.Page);
+		await c.Browser.Get("vip.aspx");
+		Assert.DoesNotContain("询价单", c.Browser.Page);
 	}
 
 	[Fact]
