@@ -17,6 +17,7 @@ namespace VipMessaging
 		public string getpasw="";
 		protected void Page_Load(object sender,System.EventArgs e)
 		{    
+			if(Session["compname"]==null)Response.Redirect("index.aspx");	//会话已过期：注册已完成，去首页登录
 			getname=Session["getname"].ToString();
 			getcname=Session["compname"].ToString();
 			getpasw=Session["compasw"].ToString();

@@ -59,6 +59,8 @@ public class CompanyTests
 		var b = new Browser();
 		await b.Get("vip.aspx");
 		Assert.EndsWith("/index.aspx", b.Url.AbsolutePath);
+		await b.Get("start3.aspx");
+		Assert.EndsWith("/index.aspx", b.Url.AbsolutePath);
 	}
 
 	[Fact]
