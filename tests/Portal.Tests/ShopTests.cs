@@ -296,11 +296,14 @@ public class ShopTests
 		var b = new Browser();
 		await b.Get("sp.aspx");
 		await b.Submit("Submit1", ("runkind", kind), ("comp", c.Name));
-		List<string> Names() => Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+"">([^<]*)<").Select(m => m.Groups[1].Value).ToList();
+		List<string> Names() => Regex.Matches(b.Page, @"ProductDetail\.aspx\?id=\d+[""']>([^<]*)<").Select(m => m.Groups[1].Value).ToList();
 		var first = Names();
 		Assert.Equal(10, first.Count);
 		await b.PostBack(b.Target("", "&gt;"));
 		Assert.Equal(ours.Except(first), Names());
+		await b.Get("sp.aspx?id=" + kind);
+		await b.Get(System.Net.WebUtility.HtmlDecode(Regex.Match(b.Page, @"id=""NextPageLink"" href=""([^""]*)""").Groups[1].Value));
+		Assert.Equal(new[] { "显示器3", "显示器2", "显示器1", "显示器0" }, Names());
 	}
 
 	[Fact]

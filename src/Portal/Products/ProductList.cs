@@ -23,7 +23,7 @@ namespace Portal.Products
 		protected System.Web.UI.HtmlControls.HtmlAnchor NextPageLink;
 
 		DataAccess hsjdata=new DataAccess();
-		private static string sql1="select  id,name,simg,price from ware order by id desc";
+		private string sql1="select  id,name,simg,price from ware order by id desc";
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -69,6 +69,7 @@ namespace Portal.Products
 			string oldnumber=hsjdata.readout(sql,0);
 			int oldtotal=int.Parse(oldnumber);
 			int pn=(oldtotal)/(pagesize)+1;
+			string kindlink=getid==null?"":"&id="+Server.UrlEncode(getid);	//翻页时保留所选的分类
 
 			SqlConnection mycon=new SqlConnection(DataAccess.constr);
 			mycon.Open();
@@ -93,7 +94,7 @@ namespace Portal.Products
 					p_back.Disabled=true;
 					NextPageLink.Disabled=false;
 					p_back.HRef="";
-					NextPageLink.HRef="sp.aspx?page="+(gps+1);
+					NextPageLink.HRef="sp.aspx?page="+(gps+1)+kindlink;
 				}
 				else
 				{
@@ -101,7 +102,7 @@ namespace Portal.Products
 					{
 						p_back.Disabled=false;
 						NextPageLink.Disabled=true;
-						p_back.HRef="sp.aspx?page="+(gps-1)+"";
+						p_back.HRef="sp.aspx?page="+(gps-1)+kindlink;
 						NextPageLink.HRef="";
 					}
 					else
@@ -109,8 +110,8 @@ namespace Portal.Products
 						p_back.Disabled=false;
 						NextPageLink.Disabled=false;
 
-						p_back.HRef="sp.aspx?page="+(gps-1)+"";
-						NextPageLink.HRef="sp.aspx?page="+(gps+1)+"";
+						p_back.HRef="sp.aspx?page="+(gps-1)+kindlink;
+						NextPageLink.HRef="sp.aspx?page="+(gps+1)+kindlink;
 					}
 				}
 			}
