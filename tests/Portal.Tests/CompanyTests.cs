@@ -202,7 +202,7 @@ public class CompanyTests
 		await admin.Get("manager/comp.aspx");
 		await admin.Submit("搜索", ("TextBox1", c.User));
 		await admin.PostBack(admin.Target(c.User, "编辑"));
-		Assert.Contains("value=\"" + c.User + "\"", admin.Page);
+		admin.Target("value=\"" + c.User + "\"", "更新");
 		await admin.Get("manager/comp.aspx");
 		await admin.Submit("搜索", ("TextBox1", c.User));
 		Assert.Contains(c.User, admin.Page);
