@@ -61,7 +61,7 @@
 <h3>最新商户</h3>
 <asp:DataGrid id="CompanyGrid" runat="server" AutoGenerateColumns="False" ShowHeader="False">
 	<Columns>
-		<asp:HyperLinkColumn DataTextField="compname" DataNavigateUrlField="username" DataNavigateUrlFormatString="{0}/index.aspx"></asp:HyperLinkColumn>
+		<asp:TemplateColumn><ItemTemplate><a href="<%# DataBinder.Eval(Container.DataItem, "username") %>/index.aspx"><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "compname")) %></a></ItemTemplate></asp:TemplateColumn>
 	</Columns>
 </asp:DataGrid>
 </form>

@@ -15,7 +15,7 @@
 <asp:ValidationSummary id="ValidationSummary1" runat="server"></asp:ValidationSummary>
 <asp:DataGrid id="dg1" runat="server" AutoGenerateColumns="False" AllowPaging="True" OnPageIndexChanged="cgpage">
 	<Columns>
-		<asp:HyperLinkColumn DataTextField="compname" DataNavigateUrlField="username" DataNavigateUrlFormatString="{0}/index.aspx" HeaderText="公司"></asp:HyperLinkColumn>
+		<asp:TemplateColumn HeaderText="公司"><ItemTemplate><a href="<%# DataBinder.Eval(Container.DataItem, "username") %>/index.aspx"><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "compname")) %></a></ItemTemplate></asp:TemplateColumn>
 		<asp:BoundColumn DataField="prodkind" HeaderText="行业"></asp:BoundColumn>
 		<asp:BoundColumn DataField="pro" HeaderText="地区"></asp:BoundColumn>
 	</Columns>

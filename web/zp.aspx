@@ -12,9 +12,9 @@
 <input id="Submit1" type="submit" value="搜索" runat="server" onserverclick="Submit1_ServerClick">
 <asp:DataGrid id="JobGrid" runat="server" AutoGenerateColumns="False" AllowPaging="True" OnPageIndexChanged="JobPageChanged">
 	<Columns>
-		<asp:HyperLinkColumn DataTextField="title" DataNavigateUrlField="id" DataNavigateUrlFormatString="zpend1.aspx?id={0}" HeaderText="职位"></asp:HyperLinkColumn>
+		<asp:TemplateColumn HeaderText="职位"><ItemTemplate><a href="zpend1.aspx?id=<%# DataBinder.Eval(Container.DataItem, "id") %>"><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "title")) %></a></ItemTemplate></asp:TemplateColumn>
 		<asp:BoundColumn DataField="pubtime" HeaderText="发布时间"></asp:BoundColumn>
-		<asp:BoundColumn DataField="compname" HeaderText="公司"></asp:BoundColumn>
+		<asp:TemplateColumn HeaderText="公司"><ItemTemplate><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem, "compname")) %></ItemTemplate></asp:TemplateColumn>
 	</Columns>
 </asp:DataGrid>
 <p><a href="index.aspx">返回首页</a></p>

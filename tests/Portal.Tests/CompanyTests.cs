@@ -133,13 +133,16 @@ public class CompanyTests
 	[Fact]
 	public async Task HomepagesShowTheCompanysTextAsWritten()
 	{
-		var c = await Site.NewCompany("<大>电脑公司", null, ("intro", "尺寸 <15寸>"));
+		var word = Site.Unique("word");
+		var c = await Site.NewCompany("<大>电脑公司", null, ("intro", "尺寸 <15寸> " + word));
 		foreach (var page in new[] { "01/aboutme", "02/index" })
 		{
 			await c.Browser.Get(page + ".aspx?id=" + c.Id);
 			Assert.Contains("<h2>&lt;大&gt;电脑公司</h2>", c.Browser.Page);
 			Assert.Contains("尺寸&nbsp;&lt;15寸&gt;", c.Browser.Page);
 		}
+		await c.Browser.Get("sj.aspx");
+		Assert.Contains("/index.aspx\">&lt;大&gt;电脑公司</a>", await c.Browser.Submit("Submit1", ("runkind", "--- 所有分类 ---"), ("pro", "--- 所有地区 ---"), ("keys", word)));
 	}
 
 	[Fact]

@@ -54,8 +54,12 @@ public class ShopTests
 	{
 		var c = await Site.PublishingCompany();
 		var title = Site.Unique("<新>信息");
-		await Publish(c, title, "商业信息", "价格 <100元>");
-		var id = Regex.Match(c.Browser.Page, @"zpend1\.aspx\?id=(\d+)'>" + title.Replace("<", "&lt;").Replace(">", "&gt;") + "<").Groups[1].Value;
+		var written = title.Replace("<", "&lt;").Replace(">", "&gt;");
+		await Publish(c, title, "招聘信息", "价格 <100元>");
+		var id = Regex.Match(c.Browser.Page, @"zpend1\.aspx\?id=(\d+)'>" + written + "<").Groups[1].Value;
+		var b = new Browser();
+		await b.Get("zp.aspx");
+		Assert.Contains(">" + written + "</a>", await b.Submit("Submit1", ("keys", title)));
 		foreach (var page in new[] { "zpend1.aspx?id=" + id, "01/show.aspx?comp=" + c.Id + "&id=" + id })
 		{
 			await c.Browser.Get(page);
@@ -97,7 +101,7 @@ public class ShopTests
 	[Fact]
 	public async Task JobsAreSearchedFromZpend1ByWords()
 	{
-		var c = await Site.PublishingCompany("搜索公司");
+		var c = await Site.PublishingCompany(Site.Unique("搜索公司"));
 		var word = Site.Unique("word");
 		var id = await Publish(c, "招聘司机", "招聘信息", "需要 " + word);
 		var other = await Publish(c, "招聘厨师", "招聘信息", "会做菜");
