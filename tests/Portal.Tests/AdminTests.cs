@@ -90,10 +90,10 @@ public class AdminTests
 	public async Task IndustryNewsIsAddedFoundAndEdited()
 	{
 		var admin = await Site.Admin();
-		var category = Site.Unique("资讯");
+		string category = Site.Unique("资讯"), other = Site.Unique("资讯");
 		var word = Site.Unique("word");
 		await admin.Get("manager/CategoryManager.aspx");
-		await admin.Submit("Button1", ("TextBox1", Site.Unique("资讯")));
+		await admin.Submit("Button1", ("TextBox1", other));
 		Assert.Contains("添加成功", await admin.Submit("Button1", ("TextBox1", category)));
 		Assert.Contains("添加成功", await admin.Submit("Button2", ("TextBox2", "电脑降价"), ("kind", category), ("TextBox3", "内存 " + word)));
 		var id = Regex.Match(admin.Page, @"hqmod\.aspx\?id=(\d+)"">电脑降价<").Groups[1].Value;
@@ -110,6 +110,8 @@ public class AdminTests
 		Assert.Contains("selected=\"selected\" value=\"" + category + "\"", admin.Page);
 		Assert.Contains("修改成功", await admin.Submit("Button1", ("TextBox1", "电脑涨价")));
 		Assert.Contains("<td>电脑涨价</td>", await b.Submit("Submit1", ("runkind", category), ("keys", word)));
+		Assert.Contains("修改成功", await admin.Submit("Button1", ("kind", other)));
+		Assert.Contains("<td>电脑涨价</td>", await b.Submit("Submit1", ("runkind", other), ("keys", word)));
 	}
 
 	[Fact]
