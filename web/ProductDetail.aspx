@@ -6,7 +6,7 @@
 <h2><%= name %></h2>
 <p><img src="wmg/<%= bimg %>" alt="<%= name %>"></p>
 <p>类别：<%= kind %>　价格：￥<%= price %></p>
-<p>公司：<%: comp %>　电话：<%= phone %></p>
+<p>公司：<%: comp %>　电话：<%: phone %></p>
 <p><%= intro %></p>
 <p><a href="buy.aspx?id=<%= getwareid %>">放入购物车</a> | <a href="end.aspx">去结算</a></p>
 <h3>搜索产品</h3>
