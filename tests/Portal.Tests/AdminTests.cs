@@ -122,13 +122,7 @@ public class AdminTests
 		await admin.Get("manager/CategoryManager.aspx");
 		await admin.Submit("Button1", ("TextBox1", category));
 		for (int i = 0; i < 11; i++) Assert.Contains("添加成功", await admin.Submit("Button2", ("TextBox2", category + "新闻" + i), ("kind", category), ("TextBox3", "内容")));
-		var a = new Browser();
-		await a.Get("hq.aspx");
-		await a.Submit("Submit1", ("runkind", category));
-		var b = new Browser();
-		await b.Get("hq.aspx");
-		await b.Submit("Submit1", ("runkind", category), ("keys", "没有这条"));
-		await a.PostBack(a.Target("", "&gt;"));
+		var a = await Site.NextPageAfterAnotherSearch("hq.aspx", new[] { ("runkind", category) }, ("runkind", category), ("keys", "没有这条"));
 		Assert.Single(Regex.Matches(a.Page, "<td>" + category + "新闻"));
 	}
 

@@ -174,13 +174,8 @@ public class CompanyTests
 		await admin.Submit("Button1", ("kind", industry));
 		var users = new List<string>();
 		for (int i = 0; i < 11; i++) users.Add((await Site.NewCompany("翻页公司", null, ("runkind", industry))).User);
-		var a = new Browser();
-		await a.Get("sj.aspx");
-		await a.Submit("Submit1", ("runkind", industry), ("pro", "--- 所有地区 ---"), ("keys", ""));
-		var b = new Browser();
-		await b.Get("sj.aspx");
-		await b.Submit("Submit1", ("runkind", industry), ("pro", "--- 所有地区 ---"), ("keys", "没有这家"));
-		await a.PostBack(a.Target("", "&gt;"));
+		var a = await Site.NextPageAfterAnotherSearch("sj.aspx", new[] { ("runkind", industry), ("pro", "--- 所有地区 ---"), ("keys", "") },
+			("runkind", industry), ("pro", "--- 所有地区 ---"), ("keys", "没有这家"));
 		Assert.Single(users, user => a.Page.Contains("href=\"" + user + "/index.aspx\""));
 	}
 

@@ -124,13 +124,7 @@ public class ShopTests
 		var word = Site.Unique("word");
 		var ids = new List<string>();
 		for (int i = 0; i < 11; i++) ids.Add(await Publish(c, "招聘职员" + i, "招聘信息", word));
-		var a = new Browser();
-		await a.Get("zp.aspx");
-		await a.Submit("Submit1", ("keys", word));
-		var b = new Browser();
-		await b.Get("zp.aspx");
-		await b.Submit("Submit1", ("keys", "x" + word));
-		await a.PostBack(a.Target("", "&gt;"));
+		var a = await Site.NextPageAfterAnotherSearch("zp.aspx", new[] { ("keys", word) }, ("keys", "x" + word));
 		Assert.Single(ids, id => a.Page.Contains("zpend1.aspx?id=" + id + "\""));
 	}
 

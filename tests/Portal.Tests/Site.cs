@@ -68,6 +68,19 @@ public static class Site
 		return c;
 	}
 
+	// one visitor searches on page, another visitor then searches there too, and the first turns to his next page
+	public static async Task<Browser> NextPageAfterAnotherSearch(string page, (string, string)[] mine, params (string, string)[] theirs)
+	{
+		var a = new Browser();
+		await a.Get(page);
+		await a.Submit("Submit1", mine);
+		var b = new Browser();
+		await b.Get(page);
+		await b.Submit("Submit1", theirs);
+		await a.PostBack(a.Target("", "&gt;"));
+		return a;
+	}
+
 	public static async Task<Browser> Admin(string name = "admin", string pasw = "admin")
 	{
 		var b = new Browser();
