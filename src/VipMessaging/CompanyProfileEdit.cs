@@ -70,7 +70,7 @@ namespace VipMessaging
 				link.Value=mydr.GetValue(15).ToString();
 				intro.Value=mydr.GetValue(16).ToString();
 				sql="select name from runkind";
-				DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+				DataSet mydata=hsjdata.dbbind(sql);
 				runkind.DataSource = mydata.Tables["mytable"].DefaultView;
 				runkind.DataTextField = "name";
 				runkind.DataValueField = "name";

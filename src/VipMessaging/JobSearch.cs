@@ -97,7 +97,7 @@ namespace VipMessaging
 
 		public void binddata(string sql1)
 		{
-			DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql1);
+			DataSet mydata=hsjdata.dbbind(sql1);
 			JobGrid.DataSource = mydata.Tables["mytable"].DefaultView;
 			JobGrid.DataBind();
 		}

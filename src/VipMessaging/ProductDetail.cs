@@ -51,7 +51,7 @@ namespace VipMessaging
 			if (!this.Page.IsPostBack)
 			{
 				sql="select name from warekind";
-				DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+				DataSet mydata=hsjdata.dbbind(sql);
 				warekind.DataSource = mydata.Tables["mytable"].DefaultView;
 				warekind.DataTextField = "name";
 				warekind.DataValueField = "name";

@@ -33,7 +33,7 @@ namespace VipMessaging
 			{
 				getkind=Request["kind"].ToString();
 				getprice=Request.QueryString["price"];
-				if((Object)getprice==null){getprice="";}
+				if(getprice==null){getprice="";}
 				else if(getprice!="--- 所有范围 ---"&&!Regex.IsMatch(getprice,PricePattern,RegexOptions.IgnoreCase)){getprice="--- 所有范围 ---";}
 				try
 				{

@@ -174,7 +174,7 @@ namespace VipMessaging
 			}
 			catch(Exception errkey) when (!(errkey is System.Threading.ThreadAbortException))	//Response.Redirect 结束请求时抛出的不在这里接住
 			{
-				Response.Write((object)errkey);
+				Response.Write(errkey);
 				
 			}	
 		

@@ -53,15 +53,15 @@ namespace VipMessaging
 				getcompname=Session["getcompname"].ToString();
 				getid=int.Parse(Session["getcompid"].ToString());
 				string sql ="select stime from company where id=" +getid;
-				getstime=hsjdata.readout(sql,0).ToString();
+				getstime=hsjdata.readout(sql,0);
 				sql =" select count(id) from ware where compid=" +getid;
-				getbooks =hsjdata.readout(sql,0).ToString();
+				getbooks =hsjdata.readout(sql,0);
 				sql =" select count(id) from msg where compid=" +getid;
-				getinfors =hsjdata.readout(sql,0).ToString();
+				getinfors =hsjdata.readout(sql,0);
 				sql =" select count(id) from orderitem where wareid in (select id from ware where compid=" +getid +")";
-				getorders =hsjdata.readout(sql,0).ToString();
+				getorders =hsjdata.readout(sql,0);
 				sql =" select count(id) from orderitem where wareid in (select id from ware where compid=" +getid +") and ifsee='no'";
-				getneworders =hsjdata.readout(sql,0).ToString();
+				getneworders =hsjdata.readout(sql,0);
 			}
 			catch
 			{

@@ -68,7 +68,7 @@ namespace VipMessaging
 			}	
 			sql="select count(id) from orderitem WHERE orderid='"+id+"'";
 
-            if (int.Parse(hsjdata.readout(sql, 0).ToString()) < 1)
+            if (int.Parse(hsjdata.readout(sql, 0)) < 1)
             {
                 sql = "delete orders where orderid='"+ id + "'";
                 hsjdata.moddata(sql);

@@ -128,7 +128,7 @@ namespace VipMessaging
 							return;
 						}
 						url2=System.DateTime.Now.Ticks.ToString()+i+fileName;	
-						hpf.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/") +url2);;
+						hpf.SaveAs(System.Web.HttpContext.Current.Request.MapPath("wmg/") +url2);
 
 					}
 				}

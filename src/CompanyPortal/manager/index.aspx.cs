@@ -54,7 +54,7 @@ namespace CompanyPortal.manager
 				sql="select kind from manager where name='" + name.Replace("'","''") + "' and pasw='" +pasw.Replace("'","''") + "'";
 				if (hsjdata.datareader(sql))
 				{
-					Session["managerin"]=hsjdata.readout(sql,0).ToString();
+					Session["managerin"]=hsjdata.readout(sql,0);
 					Session["managername"]=name;
 					Response.Write ("<script>alert('登陆成功！')</script>");
 				}

@@ -43,7 +43,7 @@ namespace Portal.Admin
 		public void dgbind()
 		{
 			string sql="select id,kind from hq1 ";
-			DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+			DataSet mydata=hsjdata.dbbind(sql);
 			CategoryGrid.DataSource = mydata.Tables["mytable"].DefaultView;
 			CategoryGrid.DataBind();
 			kind.DataSource = mydata.Tables["mytable"].DefaultView;
@@ -61,7 +61,7 @@ namespace Portal.Admin
 		public void dg2bind()
 		{
 			string sql="select id,title from hp ";
-			DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+			DataSet mydata=hsjdata.dbbind(sql);
 			ArticleGrid.DataSource = mydata.Tables["mytable"].DefaultView;
 			ArticleGrid.DataBind();        
 		}

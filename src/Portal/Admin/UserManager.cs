@@ -37,7 +37,7 @@ namespace Portal.Admin
 
 		public void binddata(string sql)
 		{
-			DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+			DataSet mydata=hsjdata.dbbind(sql);
 			UserGrid.DataSource = mydata.Tables["mytable"].DefaultView;
 			UserGrid.DataBind();
 		}

@@ -47,7 +47,7 @@ namespace Portal.Admin
 		protected void usersoft_Delete(Object sender, DataGridCommandEventArgs E)
 		{
 			if(Session["managerin"].ToString()!="最高")return;
-			string  nid=OrderGrid.DataKeys[(int)E.Item.ItemIndex].ToString();
+			string  nid=OrderGrid.DataKeys[E.Item.ItemIndex].ToString();
             string sql="Delete orders WHERE orderid='"+ nid +"'";
 				
 			try {hsjdata.moddata(sql);}
@@ -89,7 +89,7 @@ namespace Portal.Admin
 		protected void user_Delete(Object sender, DataGridCommandEventArgs E)
 		{
 			if(Session["managerin"].ToString()!="最高")return;
-            int nid= (int)OrderItemGrid.DataKeys[(int)E.Item.ItemIndex] ;
+            int nid= (int)OrderItemGrid.DataKeys[E.Item.ItemIndex] ;
             string sql="Delete orderitem WHERE id="+ nid ;
 				
 			try {hsjdata.moddata(sql);}

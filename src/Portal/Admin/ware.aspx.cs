@@ -58,7 +58,7 @@ namespace Portal.Admin
 		protected void usersoft_Delete(Object sender, DataGridCommandEventArgs E)
 		{
 			if(Session["managerin"].ToString()!="最高")return;
-            int  nid= (int)KindGrid.DataKeys[(int)E.Item.ItemIndex];
+            int  nid= (int)KindGrid.DataKeys[E.Item.ItemIndex];
 			string sql="Delete warekind WHERE id="+ nid +"";
 				
 			try {hsjdata.moddata(sql);}
@@ -121,7 +121,7 @@ namespace Portal.Admin
 		protected void user_Delete(Object sender, DataGridCommandEventArgs E)
 		{
 			if(Session["managerin"].ToString()!="最高")return;
-			int nid = (int)WareGrid.DataKeys[(int)E.Item.ItemIndex];
+			int nid = (int)WareGrid.DataKeys[E.Item.ItemIndex];
 			string sql="select simg,bimg from ware where id="+nid+"";
 			string getimg=hsjdata.readout(sql,0);			
 			System.IO.File.Delete(HttpContext.Current.Request.MapPath("../wmg/")+getimg);		
@@ -164,7 +164,7 @@ namespace Portal.Admin
 		
 		protected  void dl1_Update(Object sender,DataGridCommandEventArgs E)
 		{
-            int nid= (int)KindGrid.DataKeys[(int)E.Item.ItemIndex];	
+            int nid= (int)KindGrid.DataKeys[E.Item.ItemIndex];	
 			string t=((TextBox)E.Item.Cells[0].Controls[0]).Text;
 						
 			string sql;

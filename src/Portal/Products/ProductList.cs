@@ -30,7 +30,7 @@ namespace Portal.Products
 			string sql="select name from warekind";
 			if (!this.Page.IsPostBack)
 			{
-				DataSet mydata=new DataSet();mydata=hsjdata.dbbind(sql);
+				DataSet mydata=hsjdata.dbbind(sql);
 				DataRow newneedrow=mydata.Tables["mytable"].NewRow();
 				newneedrow[0]="--- 所有分类 ---";
 				mydata.Tables["mytable"].Rows.Add(newneedrow);
