@@ -54,16 +54,14 @@ namespace VipMessaging
 		private void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			string sql="select id from comp where mail='"+SqlText(mail.Value)+"'";
-			bool i=hsjdata.datareader(sql);
-			if (!i)
+			if (!hsjdata.datareader(sql))
 			{
 				Response.Write("<script>alert('你所填的邮件地址未注册！')</script>");
 			}
 			else
 			{
 				sql="select id,name from comp where mail='"+SqlText(mail.Value)+"' and pasw='"+SqlText(pasw.Value)+"'";
-				i=hsjdata.datareader(sql);
-				if (!i)
+				if (!hsjdata.datareader(sql))
 				{
 					Response.Write("<script>alert('密码错误！')</script>");
 				}
@@ -84,16 +82,14 @@ namespace VipMessaging
 			if (getmail.Value!=""&&getname.Value!="")
 			{
 				sql="select id from comp where mail='"+SqlText(getmail.Value)+"'";
-				bool i=hsjdata.datareader(sql);
-				if (!i)
+				if (!hsjdata.datareader(sql))
 				{
 					Response.Write("<script>alert('邮件地址或真实姓名出错！')</script>");
 				}
 				else 
 				{
 					sql="select pasw from comp where mail='"+SqlText(getmail.Value)+"' and name='"+SqlText(getname.Value)+"'";
-					i=hsjdata.datareader(sql);
-					if (!i)
+					if (!hsjdata.datareader(sql))
 					{
 						Response.Write("<script>alert('邮件地址或真实姓名出错！')</script>");
 					}

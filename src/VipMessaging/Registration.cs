@@ -55,11 +55,9 @@ namespace VipMessaging
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			SqlDataReader mydr;
-			bool flg=this.Page.IsPostBack;
-			if (flg==false)
+			if (!this.Page.IsPostBack)
 			{
-				flg=(Session["userin"]==null);
-				if (flg==false)
+				if (Session["userin"]!=null)
 				{
 					getname=Session["user"].ToString();
 					sql="select * from comp where id="+int.Parse(Session["id"].ToString());
@@ -69,8 +67,7 @@ namespace VipMessaging
 					pasw2.Value=mydr.GetValue(1).ToString();
 					name.Value=mydr.GetValue(2).ToString();
 					getname=name.Value;
-					flg=(mydr.GetValue(3).ToString()=="女");
-					if (flg==true)FemaleOption.Checked=true;
+					if (mydr.GetValue(3).ToString()=="女")FemaleOption.Checked=true;
 					addr.Value=mydr.GetValue(4).ToString();
 					PhonePart1.Value=mydr.GetValue(5).ToString();
 					PhonePart2.Value=mydr.GetValue(6).ToString();

@@ -179,8 +179,7 @@ namespace VipMessaging
 			string sql1="";
 		
 			sql1="select id from comp where mail='"+mail.Value.Replace("'","''")+"'";
-			bool objReader =hsjdata.datareader(sql1);
-			if (!objReader)
+			if (!hsjdata.datareader(sql1))
 			{		
 
 				Response.Write("<script>alert('你所填的邮件地址未注册！')</script>");
@@ -188,8 +187,7 @@ namespace VipMessaging
 			else
 			{
 				sql1="select id,name from comp where mail='"+mail.Value.Replace("'","''")+"' and pasw='"+pasw.Value.Replace("'","''")+"'";
-				objReader =hsjdata.datareader(sql1);
-				if (!objReader)
+				if (!hsjdata.datareader(sql1))
 				{		
 				
 					Response.Write("<script>alert('密码错误！')</script>");
@@ -222,7 +220,6 @@ namespace VipMessaging
 		{
 			string sql1="";
 			sql1="select id from company where username='"+compid.Value.Replace("'","''")+"'";
-			bool objReader =true;
 
 
 			if ((Session["indexchecknum"] as string)!=compcn.Value)
@@ -231,8 +228,7 @@ namespace VipMessaging
 			}
 			else
 			{
-				 objReader =hsjdata.datareader(sql1);
-				if (!objReader)
+				if (!hsjdata.datareader(sql1))
 				{		
 
 					Response.Write("<script>alert('你所填的用户名未注册！')</script>");
@@ -240,8 +236,7 @@ namespace VipMessaging
 				else
 				{
 					sql1="select id,compname from company where username='"+compid.Value.Replace("'","''")+"' and pasw='"+compasw.Value.Replace("'","''")+"'";
-					objReader =hsjdata.datareader(sql1);
-					if (!objReader)
+					if (!hsjdata.datareader(sql1))
 					{		
 				
 						Response.Write("<script>alert('密码错误！')</script>");

@@ -67,8 +67,7 @@ namespace VipMessaging
 			string sql1="";
 		
 			sql1="select id from comp where mail='"+mail.Value.Replace("'","''")+"'";
-			bool objReader =hsjdata.datareader(sql1);
-			if (!objReader)
+			if (!hsjdata.datareader(sql1))
 			{		
 
 				Response.Write("<script>alert('你所填的邮件地址未注册！')</script>");
@@ -76,8 +75,7 @@ namespace VipMessaging
 			else
 			{
 				sql1="select id,name from comp where mail='"+mail.Value.Replace("'","''")+"' and pasw='"+pasw.Value.Replace("'","''")+"'";
-				objReader =hsjdata.datareader(sql1);
-				if (!objReader)
+				if (!hsjdata.datareader(sql1))
 				{		
 				
 					Response.Write("<script>alert('密码错误！')</script>");
