@@ -4,7 +4,7 @@
 <body>
 <form id="Form1" method="post" runat="server">
 <h2><%= getcompname %> 的商户中心</h2>
-<p>开通日期：<%= getstime %>　产品：<%= getbooks %> 种　信息：<%= getinfors %> 条　订单：<%= getorders %> 项（新订单 <%= getneworders %> 项）</p>
+<p>开通日期：<%= getstime %>　产品：<%= getwares %> 种　信息：<%= getinfors %> 条　订单：<%= getorders %> 项（新订单 <%= getneworders %> 项）</p>
 <p>
 	<a href="vip1.aspx">选择主页模板</a> | <a href="vip2.aspx">订单管理</a> | <a href="CompanyProfileEdit.aspx">修改资料</a> |
 	<a href="vip4a.aspx">发布信息</a> | <a href="vip5a.aspx">发布产品</a> |

@@ -31,10 +31,10 @@ namespace VipMessaging
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			int serhit;
+			int getid;
 			string sql="";
-			serhit=int.Parse(Request["id"].ToString());
-			sql="select name,kind,price,simg,bimg,compname,p1,p2,p3,intro ,ware.id as id from ware,company where ware.id="+serhit+" and ware.compid=company.id";
+			getid=int.Parse(Request["id"].ToString());
+			sql="select name,kind,price,simg,bimg,compname,p1,p2,p3,intro ,ware.id as id from ware,company where ware.id="+getid+" and ware.compid=company.id";
 			SqlDataReader mydr=hsjdata.readrow(sql);
 			name=mydr.GetValue(0).ToString();
 			kind=mydr.GetValue(1).ToString();

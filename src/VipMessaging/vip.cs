@@ -35,7 +35,7 @@ namespace VipMessaging
 		protected System.Web.UI.WebControls.DataGrid dl1;
 		public string getcompname;
 		public string getstime;
-		public string getbooks;
+		public string getwares;
 		public string getinfors;
 		public string getorders;
 		public string getneworders;
@@ -55,7 +55,7 @@ namespace VipMessaging
 				string sql ="select stime from company where id=" +getid;
 				getstime=hsjdata.readout(sql,0);
 				sql =" select count(id) from ware where compid=" +getid;
-				getbooks =hsjdata.readout(sql,0);
+				getwares =hsjdata.readout(sql,0);
 				sql =" select count(id) from msg where compid=" +getid;
 				getinfors =hsjdata.readout(sql,0);
 				sql =" select count(id) from orderitem where wareid in (select id from ware where compid=" +getid +")";

@@ -76,9 +76,9 @@ namespace Portal.Products
 			SqlDataAdapter adp=new SqlDataAdapter(sql1,mycon);
 			adp.SelectCommand.Parameters.AddWithValue("@kind","%"+getid+"%");
 			DataSet tablelink=new DataSet();
-			adp.Fill(tablelink,ps,pagesize,"beldezo");
+			adp.Fill(tablelink,ps,pagesize,"mytable");
 			mycon.Close();	
-			ProductRepeater.DataSource=tablelink.Tables["beldezo"].DefaultView;
+			ProductRepeater.DataSource=tablelink.Tables["mytable"].DefaultView;
 			ProductRepeater.DataBind();
 			if (pn==1)
 			{
