@@ -24,11 +24,11 @@
 	<tr><td>所属行业：</td><td><select id="runkind" runat="server"></select></td></tr>
 	<tr><td>地址：</td><td><input id="addr" type="text" runat="server">
 		<asp:RequiredFieldValidator id="RequiredFieldValidator5" runat="server" ControlToValidate="addr" ErrorMessage="请填写地址">*</asp:RequiredFieldValidator></td></tr>
-	<tr><td>电话：</td><td><input id="Contact1Input" type="text" runat="server" size="4">-<input id="Contact2Input" type="text" runat="server" size="10">-<input id="Contact3Input" type="text" runat="server" size="4">
-		<asp:RegularExpressionValidator id="RegularExpressionValidator2" runat="server" ControlToValidate="Contact2Input" ErrorMessage="电话号码只能是数字" ValidationExpression="\d+">*</asp:RegularExpressionValidator>
-		<asp:RequiredFieldValidator id="RequiredFieldValidator6" runat="server" ControlToValidate="Contact2Input" ErrorMessage="请填写电话">*</asp:RequiredFieldValidator></td></tr>
-	<tr><td>传真：</td><td><input id="ExtraField1Input" type="text" runat="server" size="4">-<input id="ExtraField2Input" type="text" runat="server" size="10">-<input id="ExtraField3Input" type="text" runat="server" size="4">
-		<asp:RegularExpressionValidator id="RegularExpressionValidator3" runat="server" ControlToValidate="ExtraField2Input" ErrorMessage="传真号码只能是数字" ValidationExpression="\d+">*</asp:RegularExpressionValidator></td></tr>
+	<tr><td>电话：</td><td><input id="PhonePart1" type="text" runat="server" size="4">-<input id="PhonePart2" type="text" runat="server" size="10">-<input id="PhonePart3" type="text" runat="server" size="4">
+		<asp:RegularExpressionValidator id="RegularExpressionValidator2" runat="server" ControlToValidate="PhonePart2" ErrorMessage="电话号码只能是数字" ValidationExpression="\d+">*</asp:RegularExpressionValidator>
+		<asp:RequiredFieldValidator id="RequiredFieldValidator6" runat="server" ControlToValidate="PhonePart2" ErrorMessage="请填写电话">*</asp:RequiredFieldValidator></td></tr>
+	<tr><td>传真：</td><td><input id="FaxPart1" type="text" runat="server" size="4">-<input id="FaxPart2" type="text" runat="server" size="10">-<input id="FaxPart3" type="text" runat="server" size="4">
+		<asp:RegularExpressionValidator id="RegularExpressionValidator3" runat="server" ControlToValidate="FaxPart2" ErrorMessage="传真号码只能是数字" ValidationExpression="\d+">*</asp:RegularExpressionValidator></td></tr>
 	<tr><td>邮件地址：</td><td><input id="mail" type="text" runat="server">
 		<asp:RequiredFieldValidator id="RequiredFieldValidator7" runat="server" ControlToValidate="mail" ErrorMessage="请填写邮件地址">*</asp:RequiredFieldValidator>
 		<asp:RegularExpressionValidator id="RegularExpressionValidator4" runat="server" ControlToValidate="mail" ErrorMessage="邮件地址格式不正确" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*">*</asp:RegularExpressionValidator></td></tr>

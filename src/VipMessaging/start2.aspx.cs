@@ -46,12 +46,12 @@ namespace VipMessaging
 		protected System.Web.UI.HtmlControls.HtmlInputText product;
 		protected System.Web.UI.HtmlControls.HtmlSelect runkind;
 		protected System.Web.UI.HtmlControls.HtmlInputText addr;
-		protected System.Web.UI.HtmlControls.HtmlInputText Contact1Input;
-		protected System.Web.UI.HtmlControls.HtmlInputText Contact2Input;
-		protected System.Web.UI.HtmlControls.HtmlInputText Contact3Input;
-		protected System.Web.UI.HtmlControls.HtmlInputText ExtraField1Input;
-		protected System.Web.UI.HtmlControls.HtmlInputText ExtraField2Input;
-		protected System.Web.UI.HtmlControls.HtmlInputText ExtraField3Input;
+		protected System.Web.UI.HtmlControls.HtmlInputText PhonePart1;
+		protected System.Web.UI.HtmlControls.HtmlInputText PhonePart2;
+		protected System.Web.UI.HtmlControls.HtmlInputText PhonePart3;
+		protected System.Web.UI.HtmlControls.HtmlInputText FaxPart1;
+		protected System.Web.UI.HtmlControls.HtmlInputText FaxPart2;
+		protected System.Web.UI.HtmlControls.HtmlInputText FaxPart3;
 		protected System.Web.UI.HtmlControls.HtmlInputText mail;
 		protected System.Web.UI.HtmlControls.HtmlInputText link;
 		protected System.Web.UI.HtmlControls.HtmlTextArea intro;
@@ -151,12 +151,12 @@ namespace VipMessaging
 				+"','"+EscapeSql(product.Value)
 				+"','"+EscapeSql(runkind.Value)
 				+"','"+EscapeSql(addr.Value)
-				+"','"+EscapeSql(Contact1Input.Value)
-				+"','"+EscapeSql(Contact2Input.Value)
-				+"','"+EscapeSql(Contact3Input.Value)
-				+"','"+EscapeSql(ExtraField1Input.Value)
-				+"','"+EscapeSql(ExtraField2Input.Value)
-				+"','"+EscapeSql(ExtraField3Input.Value)
+				+"','"+EscapeSql(PhonePart1.Value)
+				+"','"+EscapeSql(PhonePart2.Value)
+				+"','"+EscapeSql(PhonePart3.Value)
+				+"','"+EscapeSql(FaxPart1.Value)
+				+"','"+EscapeSql(FaxPart2.Value)
+				+"','"+EscapeSql(FaxPart3.Value)
 				+"','"+EscapeSql(mail.Value)
 				+"','"+EscapeSql(link.Value)
 				+"','"+EscapeSql(intro.Value)

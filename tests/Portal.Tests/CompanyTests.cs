@@ -33,7 +33,7 @@ public class CompanyTests
 		var user = Site.Unique("c");
 		await b.Submit("Submit1", ("name", user), ("cn", b.Text("Label1")));
 		await b.Upload("Submit1", new[] { ("image", "logo.txt", Site.Gif) }, ("pasw", "secret1"), ("pasw2", "secret1"), ("cname", "坏标志公司"), ("product", "电脑"),
-			("addr", "中关村1号"), ("Contact2Input", "87654321"), ("mail", "sales@example.com"), ("link", "王经理"), ("intro", "简介"));
+			("addr", "中关村1号"), ("PhonePart2", "87654321"), ("mail", "sales@example.com"), ("link", "王经理"), ("intro", "简介"));
 		Assert.Contains("请确认你上传的图片格式(gif,jpg)", b.Page);
 		await b.Get("index.aspx");
 		Assert.Contains("你所填的用户名未注册", await b.Submit("ImageButton2", ("compid", user), ("compasw", "secret1"), ("compcn", b.Text("Label1"))));

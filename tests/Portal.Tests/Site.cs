@@ -42,7 +42,7 @@ public static class Site
 		await b.Get("start1.aspx");
 		await b.Submit("Submit1", ("name", c.User), ("cn", b.Text("Label1")));
 		await b.Upload("Submit1", logo ?? Array.Empty<(string, string, byte[])>(), new[] { ("pasw", "secret1"), ("pasw2", "secret1"), ("cname", name), ("product", "电脑"),
-			("addr", "中关村1号"), ("Contact1Input", "010"), ("Contact2Input", "87654321"), ("mail", "sales@example.com"), ("link", "王经理"), ("intro", "我们生产电脑") }.Concat(fields).ToArray());
+			("addr", "中关村1号"), ("PhonePart1", "010"), ("PhonePart2", "87654321"), ("mail", "sales@example.com"), ("link", "王经理"), ("intro", "我们生产电脑") }.Concat(fields).ToArray());
 		Assert.Contains("用户名：" + c.User, b.Page);
 		await b.Get(c.User + "/index.aspx");
 		c.Id = b.Url.Query.Split('=')[1];
