@@ -25,7 +25,6 @@ namespace Portal.Admin
 		DataAccess hsjdata=new DataAccess();
 		private string sql1 { get { return (string)Session["waresql"]; } set { Session["waresql"]=value; } }	//搜索后翻页、编辑、删除仍用这次的查询
 		
-		#region 不用处理这个的
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 
@@ -140,7 +139,6 @@ namespace Portal.Admin
 		{
 			WareGrid.CurrentPageIndex=e.NewPageIndex;binddata(sql1);
 		}
-		#endregion
 
 		protected void Button3_Click(object sender, System.EventArgs e)
 		{
