@@ -48,7 +48,6 @@ namespace VipMessaging
 		public string comp="";
 		public string price="";
 		public string phone="";
-		public static string checknum="";
 		public static string countcomp="";
 		public static string countware="";
 		public static string countuser="";
@@ -68,7 +67,6 @@ namespace VipMessaging
 				}
 				Random num=new Random();
 				Label1.Text=num.Next(1000000,9999999).ToString();
-				checknum=Label1.Text;
 				Session["indexchecknum"]=Label1.Text;
 			
 			}

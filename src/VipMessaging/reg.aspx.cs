@@ -51,7 +51,6 @@ namespace VipMessaging
 		protected System.Web.UI.HtmlControls.HtmlInputSubmit Submit1;
 		protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
 		DataAccess  hsjdata=new DataAccess();
-		public static string checknum="";
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			//生成认证码
@@ -59,7 +58,6 @@ namespace VipMessaging
 			{
 				Random rnd=new Random();
 				Label1.Text=rnd.Next(1000000,9999999).ToString();
-				checknum=Label1.Text;
 				Session["regchecknum"]=Label1.Text;
 			}
 		}

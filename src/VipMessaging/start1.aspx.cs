@@ -16,7 +16,6 @@ namespace VipMessaging
 		protected System.Web.UI.WebControls.Label Label1;
 		protected System.Web.UI.HtmlControls.HtmlInputSubmit Submit1;
 		protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
-		public static string checknum="";
         DataAccess hsjdata = new DataAccess();
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -25,7 +24,6 @@ namespace VipMessaging
 			{
 				System.Random myrand=new System.Random();
 				Label1.Text=myrand.Next(1000000,9999999).ToString();
-				checknum=Label1.Text;
 				Session["checknum"]=Label1.Text;
 			}
 		}

@@ -63,9 +63,6 @@ namespace Portal.Products
 			int ps=(gps-1)*pagesize;
 			sql="select count(id) as co from ware";
 
-			SqlDataReader mydr;
-			mydr=hsjdata.readrow(sql);
-			mydr.Close();
 			string oldnumber=hsjdata.readout(sql,0);
 			int oldtotal=int.Parse(oldnumber);
 			int pn=(oldtotal)/(pagesize)+1;
