@@ -341,11 +341,18 @@ public class ShopTests
 		await AddWare(c, name, kind, "5");
 		await AddWare(c, "留下" + word, kind, "5");
 		await AddWare(c, "无关产品", kind, "5");
+		var bare = "无图" + word;
+		await c.Browser.Get("vip5a.aspx");
+		Assert.Contains("商品已经成功加入数据库", await c.Browser.Submit("Submit1",
+			("name", bare), ("kind", kind), ("price", "5"), ("Unit", "台"), ("intro", "好用"), ("valid", "30")));
 		await admin.Get("manager/ware.aspx");
 		await admin.Submit("Button3", ("TextBox2", word));
 		await admin.PostBack(admin.Target("<td>" + name + "</td>", "删除"));
 		Assert.Contains("<td>留下" + word + "</td>", admin.Page);
 		Assert.DoesNotContain("无关产品", admin.Page);
 		Assert.DoesNotContain(name, await new Browser().Get("sp.aspx"));
+		await admin.PostBack(admin.Target("<td>" + bare + "</td>", "删除"));
+		Assert.DoesNotContain(bare, admin.Page);
+		Assert.Contains("<td>留下" + word + "</td>", admin.Page);
 	}
 }

@@ -123,9 +123,9 @@ namespace Portal.Admin
 			int nid = (int)WareGrid.DataKeys[E.Item.ItemIndex];
 			string sql="select simg,bimg from ware where id="+nid+"";
 			string getimg=hsjdata.readout(sql,0);			
-			System.IO.File.Delete(HttpContext.Current.Request.MapPath("../wmg/")+getimg);		
+			if(getimg!="")System.IO.File.Delete(HttpContext.Current.Request.MapPath("../wmg/")+getimg);		
 			getimg=hsjdata.readout(sql,1);
-			System.IO.File.Delete(HttpContext.Current.Request.MapPath("../wmg/")+getimg);
+			if(getimg!="")System.IO.File.Delete(HttpContext.Current.Request.MapPath("../wmg/")+getimg);
 				
 			// 删除
 			sql="Delete ware WHERE id="+ nid +"";
